@@ -1,0 +1,7 @@
+using UnityEngine;
+using BelleTor;
+
+public class RalnolorRewardImage : MonoBehaviour
+{
+	public Ralnolor.RewardInformation rewardInformation;
+}

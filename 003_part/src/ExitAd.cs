@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ExitAd : MonoBehaviour {
+
+	public void OnMouseDown()
+	{
+	Application.Quit();
+	}
+}

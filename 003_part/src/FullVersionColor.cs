@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class FullVersionColor : MonoBehaviour
+{
+
+	// Use this for initialization
+	public Color c1;
+	public Color c2;
+	public float speed;
+	private float dR;
+	private float dG;
+	private float dB;
+	void Start ()
+	{dR = Mathf.Abs(c1.r - c2.r);
+	dG = Mathf.Abs(c1.g - c2.g);
+	dB = Mathf.Abs(c1.b - c2.b);Debug.Log(dG+"");  }
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	Color col = guiTexture.color;
+	col.r = c1.r+Mathf.Abs(Mathf.Sin(Time.time*speed))*dR;
+	guiTexture.color = col;
+	col = guiTexture.color;
+	col.g = c1.g+Mathf.Abs(Mathf.Sin(Time.time*speed))*dG;
+	guiTexture.color = col;
+	col = guiTexture.color;
+	col.b = c1.b+Mathf.Abs(Mathf.Sin(Time.time*speed))*dB;
+	guiTexture.color = col;
+	}
+	}

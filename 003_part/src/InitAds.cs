@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class InitAds : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	}
+	
+}

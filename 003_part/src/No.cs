@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class No : MonoBehaviour {
+
+	public void OnMouseDown()
+	{
+	Application.Quit();
+	}
+}

@@ -1,0 +1,47 @@
+using UnityEngine;
+using System.Collections;
+
+public class SplashLogo : MonoBehaviour {
+
+	public Texture2D gameLogo;
+	public Texture2D dalviraLogo;
+	public GUITexture fader;
+	
+	public bool fadeIn;
+	public bool fadeOut;
+	
+	// Use this for initialization
+	IEnumerator Start () {
+	guiTexture.texture=dalviraLogo;
+	
+		yield return new WaitForSeconds(0.5f);
+		fadeIn=true;
+	
+		yield return new WaitForSeconds(0.5f);
+		guiTexture.texture=gameLogo;
+		fadeIn=false;
+		fadeOut=true;
+		
+		yield return new WaitForSeconds(2.5f);
+		Application.LoadLevel("Menu");
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(fadeOut)
+		{
+		float float1 = Mathf.MoveTowards(fader.color.a,0,Time.deltaTime*2);
+		Color temp1 = fader.color;
+		temp1.a = float1;
+		 Color temp2 = fader.color = temp1;
+		}
+		
+		if(fadeIn)
+		{
+		float float1 = Mathf.MoveTowards(fader.color.a,1,Time.deltaTime*2);
+		Color temp1 = fader.color;
+		temp1.a = float1;
+		 Color temp2 = fader.color = temp1;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class buy : MonoBehaviour {
+
+	public string msg;
+	public void OnMouseDown()
+{
+}
+}

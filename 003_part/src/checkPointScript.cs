@@ -1,0 +1,24 @@
+/*
+ * Plays checkBeep once for any collider entering the trigger while used is false; Start clears
+ * used.
+ */
+using UnityEngine;
+
+[System.Serializable]
+public class checkPointScript : MonoBehaviour
+{
+	public bool used;
+	public AudioClip checkBeep;
+	public int checkPointNumber;
+
+	public virtual void Start()
+	{
+		used=false;
+	}
+
+	public virtual  void OnTriggerEnter()
+	{
+		if(!used)
+			audio.PlayOneShot(checkBeep);
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class drawTrainGizmo:MonoBehaviour {
+ public void OnDrawGizmos(){
+ Gizmos.DrawIcon(transform.position,"red.jpg",true);
+ }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class loadAssetAtPath : MonoBehaviour
+{
+
+public virtual IEnumerator Start()
+{
+yield return new WaitForSeconds ( 3 );
+var gui = GameObject.Find ( "GUItex" );
+gui.guiTexture.texture = Resources.LoadAssetAtPath ( "Assets/Scripts/machineGunGui.gif", typeof  ( Texture2D )) as Texture2D;
+}
+public virtual void  Main (){
+}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class nameEnterer : MonoBehaviour
+{
+
+public Transform nameTXT ;
+
+public virtual IEnumerator OnMouseDown (){
+yield return new WaitForSeconds (2);
+Application.LoadLevel(0);
+}
+public virtual void  Main (){
+}
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+
+[System.Serializable]
+public class pauser : MonoBehaviour
+{
+public bool paused ;
+public GUIText restart ;
+public GUIText retire ;
+public bool enable ;
+
+public virtual void  Start (){
+paused = false;
+enable = true;
+}
+
+public virtual void  Update (){
+if ( enable ) {
+if (Input.GetKey("p"))
+	{
+		Time.timeScale = 0;
+		AudioListener.pause = true;
+		restart.enabled = true;
+		retire.enabled = true;
+	}
+	else
+	{
+		Time.timeScale = 1;	
+		AudioListener.pause = false;
+		restart.enabled = false;
+		retire.enabled = false;
+	}
+}
+}
+public virtual void  Main (){
+}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class recaller : MonoBehaviour
+{
+public virtual void  Main (){
+}
+}

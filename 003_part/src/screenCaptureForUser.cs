@@ -1,0 +1,81 @@
+[System.Serializable]
+public class screenCaptureForUser : UnityEngine.MonoBehaviour
+{
+    public string dir;
+    public UnityEngine.GUITexture display;
+    public bool isCaptureButton = false;
+    public bool isDisplay = false;
+    public UnityEngine.Texture2D[] wallpapers;
+    public int wallpaperID;
+    public UnityEngine.GameObject[] others;
+    public UnityEngine.GUIText notification;
+    public bool fading = false;
+    public virtual void Start()
+    {
+        this.wallpaperID = 0;
+    }
+
+    public virtual void Update()
+    {
+        if (this.fading)
+        {
+            float alpha = UnityEngine.Mathf.MoveTowards(0, this.guiText.material.color.a, 0.25f * UnityEngine.Time.deltaTime);
+            UnityEngine.Color color = this.guiText.material.color;
+            color.a = alpha;
+            this.guiText.material.color = color;
+            if (this.guiText.material.color.a < 0.05f) this.fading = false;
+        }
+        if (UnityEngine.Input.touchCount > 0) if (UnityEngine.Input.GetTouch(0).phase == UnityEngine.TouchPhase.Began)
+        {
+            UnityEngine.Vector2 pos = UnityEngine.Input.GetTouch(0).position;
+            pos.x = pos.x - UnityEngine.Screen.width / 2;
+            pos.y = pos.y - UnityEngine.Screen.height / 2;
+            if (UnityEngine.Mathf.Abs(pos.x - (2 * this.guiTexture.pixelInset.x + this.guiTexture.pixelInset.width) / 2) <= this.guiTexture.pixelInset.width / 2) if (UnityEngine.Mathf.Abs(pos.y - (2 * this.guiTexture.pixelInset.y + this.guiTexture.pixelInset.height) / 2) <= this.guiTexture.pixelInset.height / 2) if (this.isCaptureButton)
+                        {
+                            int index = 0;
+                            while (index < UnityScript.Lang.Extensions.get_length(this.others))
+                            {
+                                if ((bool) this.others[index].guiText) ((UnityEngine.Behaviour) this.others[index].guiText).enabled = false;
+                                else ((UnityEngine.Behaviour) this.others[index].guiTexture).enabled = false;
+                                 ++index;
+                            }
+                            var rName = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("XProWallpaper", UnityEngine.Mathf.Round((float) UnityEngine.Random.Range(3, 10000)).ToString()), ".png");
+                            UnityEngine.Application.CaptureScreenshot(rName, 1);
+                            ((screenCaptureForUser) this.notification.gameObject.GetComponent(typeof(screenCaptureForUser))).StopNotification();
+                            index = 0;
+                            while (index < UnityScript.Lang.Extensions.get_length(this.others))
+                            {
+                                if ((bool) this.others[index].guiText) ((UnityEngine.Behaviour) this.others[index].guiText).enabled = true;
+                                else ((UnityEngine.Behaviour) this.others[index].guiTexture).enabled = true;
+                                 ++index;
+                            }
+                            ((screenCaptureForUser) this.notification.gameObject.GetComponent(typeof(screenCaptureForUser))).ShowNotification(rName);
+                        }
+                        else ((screenCaptureForUser) this.display.GetComponent(typeof(screenCaptureForUser))).ChangeWallpaper(this.dir);
+        }
+    }
+
+    public virtual void ChangeWallpaper(string recDir)
+    {
+        if (recDir == "r") if (this.wallpaperID == UnityScript.Lang.Extensions.get_length(this.wallpapers) - 1) this.wallpaperID = 0;
+            else ++this.wallpaperID;
+        else if (this.wallpaperID == 0) this.wallpaperID = UnityScript.Lang.Extensions.get_length(this.wallpapers) - 1;
+        else --this.wallpaperID;
+        this.guiTexture.texture = (UnityEngine.Texture) this.wallpapers[this.wallpaperID];
+    }
+
+    public virtual void ShowNotification(object recName)
+    {
+        ((UnityEngine.Behaviour) this.guiText).enabled = true;
+        this.guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(recName, " SAVED TO PHONE");
+    }
+
+    public virtual void StopNotification()
+    {
+        ((UnityEngine.Behaviour) this.guiText).enabled = false;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

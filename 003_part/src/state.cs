@@ -1,0 +1,4 @@
+public enum state
+{
+	idle, busying, standingby
+}

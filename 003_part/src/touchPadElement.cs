@@ -1,0 +1,7 @@
+[System.Serializable]
+public class touchPadElement : UnityEngine.MonoBehaviour
+{
+    public virtual void Main()
+    {
+    }
+}

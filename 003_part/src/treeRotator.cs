@@ -1,0 +1,21 @@
+using UnityEngine;
+using System.Collections;
+
+public class treeRotator : MonoBehaviour
+{
+
+IEnumerator Start ()
+{
+for(int i = 0; i < transform.childCount; i++)
+{
+
+if(i%8 == 0)yield return new WaitForSeconds(0.3f);
+float a = transform.GetChild(i).rotation.x*Random.Range(0.75f,1.25f);
+Quaternion b  = transform.GetChild(i).rotation;
+b.x = a;
+transform.GetChild(i).rotation = b;
+
+}
+}
+ 
+}
