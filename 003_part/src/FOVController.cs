@@ -12,7 +12,7 @@ public class FOVController : MonoBehaviour
 	public IEnumerator Start ()
 	{
 		yield return new WaitForSeconds(10);
-		car = (this.GetComponent(typeof(SmoothFollow)) as SmoothFollow).target.root.rigidbody;
+		car = (this.GetComponent(typeof(SmoothFollowMenu)) as SmoothFollowMenu).target.root.rigidbody;
 
 
 	}

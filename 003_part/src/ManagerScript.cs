@@ -44,7 +44,7 @@ public class ManagerScript : UnityEngine.MonoBehaviour
                                    50 *
                                    ((STARTRallyScript)(source.GetComponent(typeof(STARTRallyScript))))
                                        .draw);
-        ((SmoothFollow)(mainCamera.GetComponent(typeof(SmoothFollow)))).target = runner.transform;
+        ((SmoothFollowMenu)(mainCamera.GetComponent(typeof(SmoothFollowMenu)))).target = runner.transform;
         yield return new UnityEngine.WaitForSeconds(1);
         Count();
     }

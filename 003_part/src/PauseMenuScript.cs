@@ -6,7 +6,7 @@ public class PauseMenuScript : MonoBehaviour {
 	public GUITexture[] textures;
 	public GUITexture bg;
 	public bool paused;
-	public Speedo speedometer;
+	public engineSoundOFF speedometer;
 	public Camera secondaryCam;
 	// Use this for initialization
 	void Start () {

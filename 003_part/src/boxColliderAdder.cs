@@ -1,5 +1,6 @@
 /*
- * Start waits a random two to three seconds, kept in wait, then calls Setup.
+ * Start waits a random two to three seconds, kept in wait, then calls Setup, which gives each child
+ * a BoxCollider where addCollider is set, with mat where addMat is set.
  */
 using UnityEngine;
 using System.Collections;
@@ -18,5 +19,19 @@ public partial class boxColliderAdder : MonoBehaviour
 		wait=Random.value+2;
 		yield return new WaitForSeconds(wait);
 		Setup();
+	}
+
+	public virtual void Setup()
+	{
+		childrenNo=transform.childCount;
+		for(int i=0;i<childrenNo;i++)
+		{
+			if(addCollider)
+			{
+				BoxCollider box=(BoxCollider)transform.GetChild(i).gameObject.AddComponent(typeof(BoxCollider));
+				if(addMat)
+					box.material=mat;
+			}
+		}
 	}
 }

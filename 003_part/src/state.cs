@@ -1,4 +1,0 @@
-public enum state
-{
-	idle, busying, standingby
-}
