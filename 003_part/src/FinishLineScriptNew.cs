@@ -18,7 +18,7 @@ public class FinishLineScriptNew : MonoBehaviour {
 	public GUIText challenge;
 	public GUIText[] everyText;
 	public GUITexture[] everyTexture;
-	public Speedo speedometer;
+	public engineSoundOFF speedometer;
 	public OrganiserScript org;
 	public GameObject incAch;
 	
@@ -56,9 +56,9 @@ public class FinishLineScriptNew : MonoBehaviour {
 		
 		org=(OrganiserScript)GameObject.Find("Organiser").GetComponent("OrganiserScript");
 		string s1 = org.StopRace();
+		bool s4= org.GiveVictory();
 		string s2 = org.GiveTimeScore().ToString();
 		string s3 = org.GiveDriftScore().ToString();
-		bool s4= org.GiveVictory();
 			
 				yield return new WaitForSeconds(1);
 		

@@ -39,9 +39,10 @@ using System.Collections;
 		else if(stageName == "canyon")
 		ttbui.text = "2 : 2 : 3";
 		
-		int car = 0;
+		RaceManagerScript3 raceManager = GameObject.Find("RaceManager").GetComponent(typeof(RaceManagerScript3)) as RaceManagerScript3;
+		int car = raceManager.GiveCarNo();
 	
-		int timeIndex = 0;
+		int timeIndex = raceManager.GiveTime() == "night" ? 1 : 0;
 		
 		Transform instantiatePointXUV = GameObject.FindWithTag("instPointXUV").transform;
 		Transform instantiatePointNormal = GameObject.FindWithTag("instPointNormal").transform;
@@ -73,7 +74,7 @@ using System.Collections;
 	}
 	else
 	{
-	StartCoroutine((playerCar.transform.GetChild(0).GetComponent("carCustomise") as carCustomise).SetForDay());
+	StartCoroutine((playerCar.transform.GetChild(0).GetComponent("carCustomise") as carCustomise).SetForNight());
 	}
 	}
 		

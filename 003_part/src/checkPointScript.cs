@@ -1,6 +1,7 @@
 /*
- * Plays checkBeep once for any collider entering the trigger while used is false; Start clears
- * used.
+ * Plays checkBeep once for any collider entering the trigger while used is false, and records split
+ * checkPointNumber with the race's organiser (the message SetCheckPointN to "Organiser"); Start
+ * clears used.
  */
 using UnityEngine;
 
@@ -19,6 +20,9 @@ public class checkPointScript : MonoBehaviour
 	public virtual  void OnTriggerEnter()
 	{
 		if(!used)
+		{
 			audio.PlayOneShot(checkBeep);
+			GameObject.Find("Organiser").SendMessage("SetCheckPoint"+checkPointNumber);
+		}
 	}
 }
