@@ -107,7 +107,7 @@ public static class Race
 	}
 
 	// One of the five car prefabs: body, four wheels, lights, and the scripts that drive it.
-	static GameObject Car(int index)
+	public static GameObject Car(int index)
 	{
 		var car = GameObject.Prefab(new[] { "XUV", "Celica", "Focus", "Ferrari_599XX_Evo_2012", "Subaru 1" }[index]);
 		car.tag = "Player";

@@ -27,6 +27,8 @@ public class carControllScript : MonoBehaviour
 			BL.motorTorque=accTorque;
 			BR.motorTorque=accTorque;
 		}
+		else
+			BL.motorTorque=BR.motorTorque=0;
 		// Braking needs both rear wheels grounded, but releasing s clears brake torque even when a
 		// wheel is airborne.
 		if(Input.GetKey("s"))
@@ -41,6 +43,5 @@ public class carControllScript : MonoBehaviour
 		{
 			BL.brakeTorque=BR.brakeTorque=0;
 		}
-		BL.motorTorque=BR.motorTorque=0;
 	}
 }
