@@ -15,6 +15,7 @@ public static class Race
 	/// <summary>The race setup menu: track choices, the car toggler and its camera, day and night, the start button.</summary>
 	public static void BuildMenu()
 	{
+		Engine.levelBuilder = BuildLevel;
 		Make("clickSound1", null, typeof(AudioSource));
 		Make("clickSound2", null, typeof(AudioSource));
 		Make("RaceManager", null, typeof(RaceManagerScript3));
@@ -179,7 +180,6 @@ public static class Race
 	public static int Run(string track, int car, string time, Action<string> print)
 	{
 		Engine.Reset();
-		Engine.levelBuilder = BuildLevel;
 		BuildMenu();
 		Choose(track == "canyon" ? 0 : track == "forest" ? 1 : 2, car, time == "night");
 		if (Application.loadedLevelName == "")

@@ -14,12 +14,7 @@ public static class Scene
 	}
 
 	/// <summary>Adds a component and lets the caller set its fields before the engine starts it.</summary>
-	public static T Add<T>(GameObject go, Action<T> setup = null) where T : Component
-	{
-		var c = go.AddComponent<T>();
-		setup?.Invoke(c);
-		return c;
-	}
+	public static T Add<T>(GameObject go, Action<T> setup = null) where T : Component => go.AddComponent(setup);
 
 	public static GUIText Text(string name, Transform parent = null) => Make(name, parent, typeof(GUIText)).guiText;
 	/// <summary>A GUI texture as the editor makes one: at the screen's centre, sized by its pixel inset alone.</summary>

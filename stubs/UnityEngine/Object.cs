@@ -79,15 +79,19 @@ namespace UnityEngine
 		public Component GetComponent(Type type) => components.FirstOrDefault(c => c && type.IsInstanceOfType(c));
 		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
 		public Component GetComponent(string type) => components.FirstOrDefault(c => c && c.GetType().Name == type);
-		public Component AddComponent(Type type)
+		public Component AddComponent(Type type) => AddComponent<Component>(type, null);
+		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+		/// <summary>host: adds a component as a scene file holds it, its fields set before it wakes.</summary>
+		public T AddComponent<T>(Action<T> setup) where T : Component => AddComponent(typeof(T), setup);
+		T AddComponent<T>(Type type, Action<T> setup) where T : Component
 		{
-			var c = (Component)Activator.CreateInstance(type);
+			var c = (T)Activator.CreateInstance(type);
 			c.gameObject = this;
 			components.Add(c);
+			setup?.Invoke(c);
 			if (inScene) Engine.Enter(c);
 			return c;
 		}
-		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
 		public void SendMessage(string methodName) => Engine.Send(this, methodName, null, false, true);
 		public void SendMessage(string methodName, object value) => Engine.Send(this, methodName, value, true, true);
