@@ -312,17 +312,18 @@ public class RaceTests : EngineTest
 	[Fact]
 	public void G13_NightAndDayAndTheTyreHold()
 	{
-		Race.BuildLevel("Norway");
+		Engine.levelBuilder = Race.BuildLevel;
+		Add<RaceManagerScript3>(Make("RaceManager"), r => r.car = 0);
+		Engine.Step();
 		Application.LoadLevel("Norway");
-		Engine.levelBuilder = null;
 		Engine.Step();
-		var car = (GameObject)Object.Instantiate(Race.Car(0), Vector3.zero, Quaternion.identity);
-		var custom = car.GetComponent<carCustomise>();
-		custom.dust = new[] { Add<ParticleRenderer>(Make("dust", car.transform)) };
+		var prefab = ((OrganiserScript)GameObject.Find("Organiser").GetComponent(typeof(OrganiserScript))).carList[0];
+		var custom = prefab.GetComponent<carCustomise>();
+		custom.dust = new[] { Add<ParticleRenderer>(Make("dust", prefab.transform)) };
 		custom.whiteDust = new Material { name = "white" };
-		Object.DontDestroyOnLoad(Make("00Sun", null, typeof(Light)));
-		Make("dirt", null, typeof(GUITexture)).tag = "optDirt";
 		Engine.Step();
+		Engine.Step();
+		custom = GameObject.FindWithTag("Player").GetComponent<carCustomise>();
 		Assert.Equal("white", custom.dust[0].material.name);
 		custom.StartCoroutine(custom.SetForNight());
 		Assert.Equal("nightNorway", RenderSettings.skybox.name);
