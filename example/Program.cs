@@ -7,8 +7,10 @@ public static class Program
 	{
 		switch (args.Length > 0 ? args[0] : "")
 		{
-			case "race" when args.Length == 4:
-				return Race.Run(args[1], int.Parse(args[2]), args[3], Console.WriteLine);
+			case "race" when args.Length == 4 && int.TryParse(args[2], out int car) && car >= 0 && car <= 4:
+				return Race.Run(args[1], car, args[3], Console.WriteLine);
+			case "rewards" when args.Length == 3:
+				return Rewards.Run(args[1], args[2], Console.WriteLine);
 		}
 		Console.Error.WriteLine("usage: race TRACK CAR TIME | rewards POINTS EMAIL | device");
 		return 2;

@@ -562,7 +562,7 @@ namespace BelleTor
 		{
 			byte[] cipherTextBytes = Convert.FromBase64String( encryptedText );
 			byte[] keyBytes = new Rfc2898DeriveBytes(passwordHash, Encoding.ASCII.GetBytes(saltKey)).GetBytes(256 / 8);
-			var symmetricKey = new RijndaelManaged() { Mode = CipherMode.CBC, Padding = PaddingMode.PKCS7 };
+			var symmetricKey = new RijndaelManaged() { Mode = CipherMode.CBC, Padding = PaddingMode.Zeros };
 			var decryptor = symmetricKey.CreateDecryptor(keyBytes, Encoding.ASCII.GetBytes(VIKey));
 			var memoryStream = new MemoryStream(cipherTextBytes);
 			var cryptoStream = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read);
