@@ -11,6 +11,8 @@ public static class Program
 				return Race.Run(args[1], car, args[3], Console.WriteLine);
 			case "rewards" when args.Length == 3:
 				return Rewards.Run(args[1], args[2], Console.WriteLine);
+			case "device":
+				return Device.Run(Console.WriteLine);
 		}
 		Console.Error.WriteLine("usage: race TRACK CAR TIME | rewards POINTS EMAIL | device");
 		return 2;
