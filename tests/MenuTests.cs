@@ -282,6 +282,9 @@ public class MenuTests : EngineTest
 		Assert.True(exit.gui.All(g => g.enabled));
 		Click(Add<No>(Make("no")));
 		Assert.True(Application.quitRequested);
+		Engine.Reset();
+		Click(Add<ExitAd>(Make("exitAd")));
+		Assert.True(Application.quitRequested);
 	}
 
 	[Fact]

@@ -215,6 +215,8 @@ public class RaceTests : EngineTest
 		Engine.Run(1.1f);
 		Assert.Equal("Time Bonus - 1000", GameObject.Find("timeBonus").guiText.text);
 		Assert.Equal("You didn't finish on time...", GameObject.Find("challenge").guiText.text);
+		Click(Add<PostScoreButton>(Make("postScore")));
+		Assert.Empty(Debug.errors);
 	}
 
 	static PlayerCar_Script1 Driving(out GameObject car)

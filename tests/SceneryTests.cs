@@ -303,6 +303,13 @@ public class SceneryTests : EngineTest
 		var spinner = Add<UVrotate>(Make("spinner", null, typeof(MeshFilter)), u => u.theeta = 0);
 		spinner.GetComponent<MeshFilter>().mesh.vertices = new[] { new Vector3(0, 0), new Vector3(2, 0), new Vector3(2, 2), new Vector3(0, 2) };
 		var gizmo = Add<drawTrainGizmo>(Make("trainIcon"));
+		var track = Add<TrackRotator>(Make("track", null, typeof(Animation)), t => { t.intro = new AnimationClip { name = "intro" }; t.newParent = Make("pivot").transform; });
+		var sky = Add<SimpleRotation>(Make("sky"), r => r.rotationVector = new Vector3(0, 10, 0));
+		var forest = Make("forest");
+		var tree = Make("tree", forest.transform);
+		tree.transform.rotation = new Quaternion(0.2f, 0, 0, 0.98f);
+		Add<treeRotator>(forest);
+		var locked = Add<LookAtMeLock>(Make("locked"), l => l.target = cam.globalPoint);
 		Input.touches = new[] { new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(10, 4) } };
 		Engine.Step();
 		Input.touches = new Touch[0];
@@ -312,6 +319,13 @@ public class SceneryTests : EngineTest
 		Engine.Run(2.1f);
 		Assert.Equal(new Vector2(0.25f, 0.5f), quad.GetComponent<MeshFilter>().mesh.uv[0]);
 		Assert.Equal(new Vector2(1, 1), spinner.CM);
+		Assert.Equal("intro", track.animation.clip.name);
+		track.isRotating = true;
+		Engine.Run(1);
+		Assert.Equal(310, track.newParent.eulerAngles.y, 1);
+		Assert.Equal(Time.frameCount * 0.2f / 1.01f, sky.transform.eulerAngles.y, 1);
+		Assert.InRange(tree.transform.rotation.x, 0.15f, 0.25f);
+		Assert.Equal(0, locked.transform.eulerAngles.y, 1);
 		Engine.Message(gizmo.gameObject, "OnDrawGizmos");
 		Assert.Equal("red.jpg", Gizmos.icons.Single().name);
 	}
