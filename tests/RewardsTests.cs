@@ -38,8 +38,8 @@ public class RewardsTests : EngineTest, IDisposable
 		sdk.add("50.5");
 		Assert.Equal("150.5", sdk.get());
 		Assert.DoesNotContain("150", PlayerPrefs.GetString("ralnolor_score"));
-		sdk.SetUserField(Ralnolor.UserField.Email, "driver@example.org");
-		Assert.Equal("driver@example.org", sdk.GetUserEmail());
+		sdk.SetUserField(Ralnolor.UserField.Email, "a.long.name.for.a.rally.driver.of.the.north@example.org");
+		Assert.Equal("a.long.name.for.a.rally.driver.of.the.north@example.org", sdk.GetUserEmail());
 		Assert.Equal("{\"version_number\":\"1.0\"}", sdk.UnitySDKInfo());
 	}
 
