@@ -41,11 +41,7 @@ namespace UnityEngine
 
 	public class Texture : Object { }
 
-	public class Texture2D : Texture
-	{
-		public Texture2D() { }
-		public Texture2D(int width, int height) { }
-	}
+	public class Texture2D : Texture { }
 
 	public class Material : Object
 	{
@@ -139,14 +135,12 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled { get; set; } = true;
-		public bool isTrigger { get; set; }
 		public PhysicMaterial material { get; set; }
 	}
 
 	public class BoxCollider : Collider
 	{
 		public Vector3 center { get; set; }
-		public Vector3 size { get; set; } = Vector3.one;
 	}
 
 	public class CapsuleCollider : Collider
@@ -162,7 +156,7 @@ namespace UnityEngine
 
 	public struct WheelHit
 	{
-		public float sidewaysSlip, forwardSlip;
+		public float sidewaysSlip;
 	}
 
 	public class WheelCollider : Collider
@@ -189,6 +183,5 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public Vector3 relativeVelocity;
-		public Transform transform => gameObject.transform;
 	}
 }

@@ -152,8 +152,6 @@ namespace UnityEngine
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 		public Component GetComponent(string type) => gameObject.GetComponent(type);
-		public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
-		public void SendMessage(string methodName, object value) => gameObject.SendMessage(methodName, value);
 	}
 
 	public class Behaviour : Component
