@@ -29,7 +29,8 @@ namespace UnityEngine
 			objects.Clear(); doomed.Clear(); coroutines.Clear(); pendingLevel = null;
 			levels = new List<string>(); levelBuilder = null;
 			Time.time = Time.deltaTime = 0; Time.timeScale = 1; Time.frameCount = 0;
-			Application.Reset(); Input.Reset(); AndroidDevice.Reset(); Screen.width = 800; Screen.height = 480; Screen.showCursor = true; PlayerPrefs.DeleteAll(); Debug.errors.Clear();
+			Application.Reset(); Input.Reset(); AndroidDevice.Reset(); PlayerPrefs.DeleteAll(); Debug.errors.Clear();
+			Screen.width = 800; Screen.height = 480; Screen.showCursor = true;
 			AudioListener.volume = 1; AudioListener.pause = false; QualitySettings.SetQualityLevel(0, true);
 			RenderSettings.ambientLight = new Color(0.2f, 0.2f, 0.2f, 1); RenderSettings.skybox = null;
 		}
