@@ -10,6 +10,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.Json;
+using System.Threading;
 using System.Threading.Tasks;
 
 public sealed class RewardsServer : IDisposable
@@ -33,8 +34,8 @@ public sealed class RewardsServer : IDisposable
 	public static int Main(string[] args)
 	{
 		using var server = new RewardsServer(args.Length > 0 ? int.Parse(args[0]) : 5080);
-		Console.WriteLine("Rewards server on " + server.listener.Prefixes.First() + "; press Enter to stop.");
-		Console.ReadLine();
+		Console.WriteLine("Rewards server on " + server.listener.Prefixes.First() + "; stop it with Ctrl+C.");
+		Task.Delay(Timeout.Infinite).Wait();
 		return 0;
 	}
 
