@@ -72,7 +72,7 @@ public static class Race
 		dirt.enabled = false;
 		foreach (var point in new[] { "instPointXUV", "instPointNormal", "instPointSubaru" })
 			Make(point).tag = point;
-		var driftTag = Make("driftScore", null, typeof(TextMesh), typeof(Renderer));
+		Make("driftScore", null, typeof(TextMesh), typeof(Renderer));
 		Text("GearVal"); Text("SpeedVal");
 		foreach (var name in new[] { "(t)respawn", "(t)brakeRight", "(t)brakeLeft", "(t)left", "(t)right" })
 			Texture(name);

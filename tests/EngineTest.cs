@@ -12,5 +12,5 @@ public abstract class EngineTest
 	protected static GameObject Make(string name, Transform parent = null, params Type[] components) => Scene.Make(name, parent, components);
 	protected static T Add<T>(GameObject go, Action<T> setup = null) where T : Component => Scene.Add(go, setup);
 	protected static void Near(float expected, float actual, float tolerance = 1.5f) => Assert.InRange(actual, expected - tolerance, expected + tolerance);
-	protected static void Click(Component c) { Engine.Message(c.gameObject, "OnMouseDown"); Engine.Message(c.gameObject, "OnMouseUp"); }
+	protected static void Click(Component c) => Race.Click(c.gameObject);
 }
