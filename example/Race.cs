@@ -85,7 +85,7 @@ public static class Race
 			o.timeScoreMultiplier = 10;
 			o.carList = Enumerable.Range(0, 5).Select(Car).ToArray();
 		});
-		var speedo = Add<engineSoundOFF>(Make("speedo"), s => { s.disp = Text("speedoText"); s.enabled = false; });
+		var speedo = Add<engineSoundOFF>(Make("speedo"), s => s.disp = Text("speedoText"));
 		for (int n = 1; n <= 2; n++)
 		{
 			int number = n;
@@ -153,7 +153,8 @@ public static class Race
 		var car = organiser.playerCar;
 		var script = car.GetComponent<PlayerCar_Script1>();
 		var wheels = new[] { script.FrontLeftWheel, script.FrontRightWheel, script.BackLeftWheel, script.BackRightWheel };
-		print("car: " + car.name + ", sky: " + RenderSettings.skybox + ", headlight " + (car.GetComponent<carCustomise>().carLight.enabled ? "on" : "off"));
+		print("car: " + car.name + ", sky: " + RenderSettings.skybox + ", headlight " + (car.GetComponent<carCustomise>().carLight.enabled ? "on" : "off")
+			+ ", sun " + (GameObject.Find("00Sun").GetComponent<Light>().enabled ? "on" : "off"));
 		while (!organiser.raceStarted) Engine.Step(frame);
 		float distance = 0, lastPrint = 0;
 		var passed = new HashSet<string>();
@@ -169,7 +170,7 @@ public static class Race
 			foreach (var (name, at) in new[] { ("checkPoint1", CheckPoint1), ("checkPoint2", CheckPoint2), ("finishLine", FinishLine) })
 				if (distance >= at && passed.Add(name)) Engine.Message(GameObject.Find(name), "OnTriggerEnter", car.GetComponent<Collider>());
 			Engine.Step(frame);
-			if (Time.time - lastPrint >= 10) { lastPrint = Time.time; Report("SpeedVal", "GearVal", "timePassed"); }
+			if (Time.time - lastPrint >= 10) { lastPrint = Time.time; Report("SpeedVal", "GearVal", "speedoText", "timePassed"); }
 			Report("cp1", "cp2");
 		}
 		Engine.Run(0.5f, frame);

@@ -185,7 +185,7 @@ public class RaceTests : EngineTest
 	{
 		var lines = new List<string>();
 		Assert.Equal(0, Race.Run("canyon", 1, "night", lines.Add));
-		Assert.Contains("car: Celica(Clone), sky: nightCanyon, headlight on", lines);
+		Assert.Contains("car: Celica(Clone), sky: nightCanyon, headlight on, sun off", lines);
 		Assert.Contains(lines, l => l.StartsWith("cp1: 0 : 19"));
 		Assert.Contains(lines, l => l.StartsWith("cp2: 0 : 37"));
 		var organiser = (OrganiserScript)GameObject.Find("Organiser").GetComponent(typeof(OrganiserScript));
@@ -315,22 +315,20 @@ public class RaceTests : EngineTest
 	public void G13_NightAndDayAndTheTyreHold()
 	{
 		Engine.levelBuilder = Race.BuildLevel;
-		Add<RaceManagerScript3>(Make("RaceManager"), r => r.car = 0);
+		Add<RaceManagerScript3>(Make("RaceManager"), r => { r.car = 0; r.time = 1; });
 		Engine.Step();
 		Application.LoadLevel("Norway");
 		Engine.Step();
-		var prefab = ((OrganiserScript)GameObject.Find("Organiser").GetComponent(typeof(OrganiserScript))).carList[0];
-		var custom = prefab.GetComponent<carCustomise>();
-		custom.dust = new[] { Add<ParticleRenderer>(Make("dust", prefab.transform)) };
+		var custom = ((OrganiserScript)GameObject.Find("Organiser").GetComponent(typeof(OrganiserScript))).carList[0].GetComponent<carCustomise>();
+		custom.dust = new[] { Add<ParticleRenderer>(Make("dust", custom.transform)) };
 		custom.whiteDust = new Material { name = "white" };
-		Engine.Step();
 		Engine.Step();
 		custom = GameObject.FindWithTag("Player").GetComponent<carCustomise>();
 		Assert.Equal("white", custom.dust[0].material.name);
-		custom.StartCoroutine(custom.SetForNight());
 		Assert.Equal("nightNorway", RenderSettings.skybox.name);
 		Assert.Equal(0.1328125f, RenderSettings.ambientLight.r);
-		Assert.False(custom.sun.enabled);
+		Assert.True(custom.carLight.enabled);
+		Assert.False(GameObject.Find("00Sun").GetComponent<Light>().enabled);
 		Engine.Run(0.6f);
 		Assert.True(custom.dirtEffect.guiTexture.enabled);
 		custom.StartCoroutine(custom.SetForDay());
@@ -347,25 +345,25 @@ public class RaceTests : EngineTest
 	[Fact]
 	public void G14_PauseMenuStopsTimeAndHidesTheSpeedometer()
 	{
-		var car = Make("car", null, typeof(Rigidbody));
+		Driving(out var car);
+		var speed = GameObject.Find("speedoText").guiText;
+		var menu = (PauseMenuScript)GameObject.Find("pauseMenu").GetComponent(typeof(PauseMenuScript));
 		car.rigidbody.velocity = new Vector3(0, 0, 12);
-		var speedo = Add<engineSoundOFF>(Make("speedo"), s => { s.disp = Text("speed"); s.car = car.rigidbody; });
-		var menu = Add<PauseMenuScript>(Make("pauseMenu"), p => { p.textures = new[] { Texture("resume") }; p.bg = Texture("bg"); p.speedometer = speedo; p.secondaryCam = Add<Camera>(Make("rear")); });
-		var button = Add<touchPause>(Make("pause"), t => t.pauseParent = menu.gameObject);
 		Engine.Step();
-		Assert.Equal("12", speedo.disp.text);
-		Click(button);
+		Assert.Equal("12", speed.text);
+		Race.Click(GameObject.Find("pauseButton"));
 		Assert.True(menu.paused && menu.bg.enabled && menu.textures[0].enabled);
-		Assert.False(speedo.enabled || menu.secondaryCam.enabled);
+		Assert.False(menu.speedometer.enabled || menu.secondaryCam.enabled);
 		Assert.Equal(0, Time.timeScale);
 		car.rigidbody.velocity = new Vector3(0, 0, 20);
 		Engine.Step();
-		Assert.Equal("12", speedo.disp.text);
+		Assert.Equal("12", speed.text);
 		Input.SetKey(KeyCode.Escape, true);
 		Engine.Step();
 		Assert.False(menu.paused);
 		Assert.Equal(1, Time.timeScale);
 		Engine.Step();
-		Assert.Equal("20", speedo.disp.text);
+		Assert.Equal("20", speed.text);
+		Assert.Empty(Debug.errors);
 	}
 }

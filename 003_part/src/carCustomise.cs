@@ -1,5 +1,5 @@
 /*
- * Sets the car up for the loaded level and switches it between day and night. Start picks the dust
+ * Sets the car up for the loaded level and switches it between day and night. Awake picks the dust
  * material and finds the sun by name and the dirt overlay by tag. HoldTires, FreeTyres and
  * HoldForever pin or free the first four wheels through their mass. SetForNight and SetForDay swap
  * lights, flares, ambient colour and skybox, using index 0 for Norway, 1 for canyon and 2 for any
@@ -26,7 +26,7 @@ public class carCustomise : MonoBehaviour
 	/// </summary>
 	public float holdTime;
 
-	public virtual void Start()
+	public virtual void Awake()
 	{
 		sun=(Light)(GameObject.Find("00Sun").GetComponent(typeof(Light)));
 		if(sun==null)

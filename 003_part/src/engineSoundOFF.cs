@@ -7,6 +7,9 @@ public class engineSoundOFF : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		disp.text = car.velocity.magnitude+"";
+		if(!car && GameObject.FindWithTag("Player"))
+			car = GameObject.FindWithTag("Player").rigidbody;
+		if(car)
+			disp.text = car.velocity.magnitude+"";
 	}
 }
