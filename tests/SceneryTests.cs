@@ -1,4 +1,6 @@
 // The jobs G15-G22: train progress, hints, hazards, wallpapers, screen-fit UI, scenery, records, links.
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -353,10 +355,16 @@ public class SceneryTests : EngineTest
 		Engine.Run(3.1f);
 		Assert.EndsWith("machineGunGui.gif", GameObject.Find("GUItex").guiTexture.texture.name);
 		Engine.levels.Add("splash");
-		var enter = Add<nameEnterer>(Make("enter"));
-		Click(enter);
+		Click(Add<nameEnterer>(Make("enter"), e => e.nameTXT = field.transform));
 		Engine.Run(2.1f);
 		Assert.Equal("splash", Application.loadedLevelName);
+		var stdout = Console.Out;
+		var log = new StringWriter();
+		Console.SetOut(log);
+		Add<welcomerScript>(Make("welcome"));
+		Engine.Step();
+		Console.SetOut(stdout);
+		Assert.Contains("welcomeHello !", log.ToString());
 	}
 
 	[Fact]

@@ -9,6 +9,7 @@ public Transform nameTXT ;
 
 public virtual IEnumerator OnMouseDown (){
 yield return new WaitForSeconds (2);
+PlayerPrefs.SetString("PlayerName", ((nameField)nameTXT.GetComponent(typeof(nameField))).pName);
 Application.LoadLevel(0);
 }
 public virtual void  Main (){
