@@ -226,6 +226,10 @@ public class MenuTests : EngineTest
 		Engine.Run(3);
 		Near(away.x, back.guiTexture.pixelInset.x);
 		Near(ini.x, race.guiTexture.pixelInset.x);
+		Click(options);
+		Engine.Run(3);
+		Near(fin.x, options.guiTexture.pixelInset.x);
+		Near(away.x, race.guiTexture.pixelInset.x);
 	}
 
 	[Fact]

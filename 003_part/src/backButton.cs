@@ -73,9 +73,9 @@ public class backButton : UnityEngine.MonoBehaviour
             inset = this.guiTexture.pixelInset;
             inset.height = newHeight;
             this.guiTexture.pixelInset = inset;
-            if (UnityEngine.Mathf.Abs(UnityEngine.Mathf.Sqrt((this.guiTexture.pixelInset.x - this.finRect.x) * (this.guiTexture.pixelInset.x - this.finRect.x) + (this.guiTexture.pixelInset.y - this.finRect.y) * (this.guiTexture.pixelInset.y - this.finRect.y))) < this.approx)
+            if (UnityEngine.Mathf.Abs(UnityEngine.Mathf.Sqrt((this.guiTexture.pixelInset.x - this.iniRect.x) * (this.guiTexture.pixelInset.x - this.iniRect.x) + (this.guiTexture.pixelInset.y - this.iniRect.y) * (this.guiTexture.pixelInset.y - this.iniRect.y))) < this.approx)
             {
-                this.finalising = false;
+                this.initialising = false;
                 this.moveRate *= 2;
             }
             ((onMouseDownParent) this.ancester.GetComponent(typeof(onMouseDownParent))).initialiseChildren();
