@@ -293,6 +293,12 @@ public class RaceTests : EngineTest
 		Assert.Equal(200, wheels[0].motorTorque);
 		Assert.Equal(0.2f, car.rigidbody.drag);
 		Assert.Equal(50, kartWheels[2].motorTorque);
+		wheels[0].rpm = wheels[1].rpm = 1200;
+		Engine.Step();
+		Assert.Equal(1, script.CurrentGear);
+		wheels[0].rpm = wheels[1].rpm = 400;
+		Engine.Step();
+		Assert.Equal(0, script.CurrentGear);
 		Input.SetKey(KeyCode.Space, true);
 		Input.SetKey(KeyCode.W, false);
 		Input.SetKey(KeyCode.S, true);

@@ -171,13 +171,13 @@ public class PlayerCar_Script : MonoBehaviour
 			CurrentGear = newGear;
 		}
 		// in some weird way, matching the current gear to the ratio at a given point in our rpm results in a particular threshold value.  we use this to trigger when to automatically 'shift'
-		if (EngineRPM > MinEngineRPM)
+		if (EngineRPM <= MinEngineRPM)
 		{
 			newGear = CurrentGear;
 			// we get a snapshot of the current gear
 			for (var i = GearRatio.Length - 1; i >= 0; i--)
 			{
-				if (FrontLeftWheel.rpm * GearRatio[i] <= MinEngineRPM)
+				if (FrontLeftWheel.rpm * GearRatio[i] > MinEngineRPM)
 				{
 					newGear = i;
 					// but only until we get the preceding gear ratio threshold
