@@ -341,7 +341,7 @@ public class PlayerCar_Script1 : MonoBehaviour
 		driftTag.renderer.enabled = false;
 	}
 	
-	public void Main()
+	public void Awake()
 	{
 	InvokeRepeating("DriftUpdater",0.15f,0.15f);
 	}

@@ -40,7 +40,7 @@ public class UIWallpaperFader : UnityEngine.MonoBehaviour
         this.fading = true;
     }
 
-    public virtual void Main()
+    public virtual void Awake()
     {
         this.InvokeRepeating("StartFade", 7, 4);
     }

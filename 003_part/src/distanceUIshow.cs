@@ -32,7 +32,7 @@ public class distanceUIshow : MonoBehaviour
 		guiTexture.pixelInset=inset;
 	}
 
-	public virtual void Main()
+	public virtual void Awake()
 	{
 		// SetGUI first runs 3 seconds in, then every 2 seconds.
 		InvokeRepeating("SetGUI",3,2);

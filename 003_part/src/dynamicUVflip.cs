@@ -72,7 +72,7 @@ if ( car )
 	car.GetComponent<carCustomise>().FreeTyres ();
 }
 
-public virtual void  Main (){
+public virtual void  Awake (){
 InvokeRepeating("change",9,timeDiff);
 }
 }

@@ -119,7 +119,7 @@ public class imgWindowUIelement : MonoBehaviour
 	{
 		return trackIndex;
 	}
-	public virtual void  Main()
+	public virtual void  Awake()
 	{
 		InvokeRepeating("SetAlpha", 0, 0.02f);
 	}

@@ -44,7 +44,7 @@ else if ( nearestNode.GetComponent<engine>()) distleft = nearestNode.GetComponen
 public virtual float  getDistLeft (){
 return distleft;
 }
-public virtual void  Main (){
+public virtual void  Awake (){
 InvokeRepeating ( "SearchNode" ,1f, .5f + registerDelay );
 }
 }

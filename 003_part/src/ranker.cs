@@ -34,7 +34,7 @@ public virtual void  RegisterCandidates ( string name  )  {
 Debug.Log ( "nothing" );
 }
 
-public virtual void  Main (){
+public virtual void  Awake (){
 InvokeRepeating ( "UpdateCandidates" , 1f , .5f );
 }
 }

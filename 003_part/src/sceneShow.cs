@@ -46,7 +46,7 @@ Application.LoadLevel("menu");
 done =0;
 }
 
-public virtual void Main (){
+public virtual void Awake (){
 	InvokeRepeating("UpdateBar",1.0f,1.0f);
 }
 }

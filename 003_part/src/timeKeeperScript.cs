@@ -105,7 +105,7 @@ minShow.text = mins.ToString();
 secShow.text = seconds.ToString();
 }
 
-public virtual void  Main (){
+public virtual void  Awake (){
 InvokeRepeating ( "CalcAvgSpeed" , 2.5f ,1f );
 InvokeRepeating ("ShowTime",4f,1f);
 }

@@ -90,7 +90,6 @@ namespace UnityEngine
 		{
 			if (c is not MonoBehaviour b) return;
 			Call(b, "Awake");
-			Call(b, "Main");
 		}
 
 		static MethodInfo Find(Type type, string name, bool withArg)
