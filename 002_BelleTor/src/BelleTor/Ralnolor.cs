@@ -280,7 +280,7 @@ namespace BelleTor
 					if (!String.IsNullOrEmpty(www.error)) {
 						Debug.LogError ("Error while attempting to fetch rewards:\n" + www.error );
 						Dictionary<String,String> headers = www.responseHeaders;
-						if (headers["STATUS"] == "HTTP/1.1 401 Unauthorized") {
+						if (headers.ContainsKey("STATUS") && headers["STATUS"] == "HTTP/1.1 401 Unauthorized") {
 							StartCoroutine( RequestAccessToken( onExpiredCallback = () => StartCoroutine (FetchRewards (countOnly, serendipity, overrideParameters, rewardsLoadedCallback)) ) );
 						}
 						yield break;
