@@ -242,12 +242,17 @@ public class RaceTests : EngineTest
 		Assert.Equal(600 / 2.6f, script.FrontLeftWheel.motorTorque, 2);
 		Assert.Equal(15, script.FrontRightWheel.steerAngle, 1);
 		car.rigidbody.velocity = new Vector3(0, 0, 85);
-		Input.SetKey(KeyCode.A, false);
 		Engine.Run(2);
 		Assert.Equal(8 * script.dirVal, script.FrontLeftWheel.steerAngle, 3);
 		Assert.True(script.GetDriftScore() > 0);
 		Assert.StartsWith("Drift XP : ", script.driftTag.text);
 		Assert.Equal(3, script.dragMulti);
+		Input.SetKey(KeyCode.A, false);
+		Engine.Run(1);
+		float score = script.GetDriftScore();
+		Engine.Run(1);
+		Assert.Equal(score, script.GetDriftScore());
+		Assert.Equal(0, script.driftSoundSource1.volume);
 	}
 
 	[Fact]

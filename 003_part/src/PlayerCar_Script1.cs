@@ -223,15 +223,14 @@ public class PlayerCar_Script1 : MonoBehaviour
 
 //CALCULATE DRIFT AND UPDATE DRIFT FIELDS
 
-	if((isrightPressed && isleftPressed) || (dirCode && decCode) )
+	if((isrightPressed && isleftPressed) || (dirCode && decCode) || !(isrightPressed || isleftPressed || dirCode || decCode))
 			driftRod = Mathf.MoveTowards(driftRod,0,Time.deltaTime * 3);
 		else if (dirCode || isrightPressed)
 			driftRod-=Time.deltaTime ;
 		else
 			driftRod +=Time.deltaTime ;
 		
-	if(driftRod>0.6f || driftRod<-0.6f )
-		if(gameObject.rigidbody.velocity.magnitude>60)
+	if((driftRod>0.6f || driftRod<-0.6f) && gameObject.rigidbody.velocity.magnitude>60)
 		{
 		driftSoundSource1.volume = Mathf.Lerp(driftSoundSource1.volume,0.14f,2.7f*Time.deltaTime);
 		driftScore += Time.deltaTime*driftMultiplier;
