@@ -290,7 +290,9 @@ public class RaceTests : EngineTest
 		});
 		var other = Make("kart", null, typeof(Rigidbody));
 		var kartWheels = Enumerable.Range(0, 4).Select(i => Add<WheelCollider>(Make("k" + i, other.transform))).ToArray();
-		Add<carControllScript>(other, c => { c.FR = kartWheels[0]; c.FL = kartWheels[1]; c.BL = kartWheels[2]; c.BR = kartWheels[3]; c.accTorque = 50; c.decTorque = 80; c.externalCentreOfMass = other.transform; });
+		Add<carControllScript>(other, c => { c.FR = kartWheels[0]; c.FL = kartWheels[1]; c.BL = kartWheels[2]; c.BR = kartWheels[3]; c.accTorque = 50; c.decTorque = 80; c.externalCentreOfMass = Make("kartCom", other.transform).transform; });
+		other.transform.position = new Vector3(40, 0, 0);
+		GameObject.Find("kartCom").transform.localPosition = new Vector3(0, -0.5f, 0);
 		var drifting = Add<WheelColliderScript>(Make("wheelSound", null, typeof(WheelCollider), typeof(AudioSource)), w => { w.driftSound = Clip("skid"); w.driftingSlip = 0.3f; });
 		Input.SetAxis("Vertical", 1);
 		Input.SetKey(KeyCode.W, true);
@@ -298,6 +300,7 @@ public class RaceTests : EngineTest
 		Assert.Equal(200, wheels[0].motorTorque);
 		Assert.Equal(0.2f, car.rigidbody.drag);
 		Assert.Equal(50, kartWheels[2].motorTorque);
+		Assert.Equal(new Vector3(0, -0.5f, 0), other.rigidbody.centerOfMass);
 		wheels[0].rpm = wheels[1].rpm = 1200;
 		Engine.Step();
 		Assert.Equal(1, script.CurrentGear);
@@ -309,6 +312,7 @@ public class RaceTests : EngineTest
 		Input.SetKey(KeyCode.S, true);
 		Engine.Step();
 		Assert.Equal(0.03f, wheels[3].sidewaysFriction.stiffness);
+		Assert.Equal(200, wheels[0].brakeTorque);
 		Assert.Equal(0, kartWheels[3].motorTorque);
 		Assert.Equal(80, kartWheels[3].brakeTorque);
 		var wheel = drifting.GetComponent<WheelCollider>();

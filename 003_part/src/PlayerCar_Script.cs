@@ -131,23 +131,23 @@ public class PlayerCar_Script : MonoBehaviour
 		if (!(FrontLeftWheel.rpm * Input.GetAxis("Vertical") >= 0))
 		{
 			rpm8times = true;
-			FrontLeftWheel.brakeTorque = (float)100;
-			FrontRightWheel.brakeTorque = (float)100;
+			FrontLeftWheel.brakeTorque = Input.GetKey(KeyCode.Space) ? 200 : (float)100;
+			FrontRightWheel.brakeTorque = Input.GetKey(KeyCode.Space) ? 200 : (float)100;
 		}
 		else
 		{
 			rpm8times = false;
-			FrontLeftWheel.brakeTorque = (float)0;
-			FrontRightWheel.brakeTorque = (float)0;
+			FrontLeftWheel.brakeTorque = Input.GetKey(KeyCode.Space) ? 200 : (float)0;
+			FrontRightWheel.brakeTorque = Input.GetKey(KeyCode.Space) ? 200 : (float)0;
 			if (!(currentRPM >= 2060))
 			{
 				FrontLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * Input.GetAxis("Vertical");
 				FrontRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * Input.GetAxis("Vertical");
 			}
 		}
-		FrontLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * Input.GetAxis("Vertical");
+		FrontLeftWheel.motorTorque = !rpm8times && currentRPM >= 2060 ? 0 : EngineTorque / GearRatio[CurrentGear] * Input.GetAxis("Vertical");
 		// condition and equip the motor torque based on the EngineTorque value we created at the outset
-		FrontRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * Input.GetAxis("Vertical");
+		FrontRightWheel.motorTorque = !rpm8times && currentRPM >= 2060 ? 0 : EngineTorque / GearRatio[CurrentGear] * Input.GetAxis("Vertical");
 		FrontLeftWheel.steerAngle = 13 * Input.GetAxis("Horizontal");
 		FrontRightWheel.steerAngle = 13 * Input.GetAxis("Horizontal");
 	}

@@ -17,7 +17,7 @@ public class carControllScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		rigidbody.centerOfMass=externalCentreOfMass.position;
+		rigidbody.centerOfMass=transform.InverseTransformPoint(externalCentreOfMass.position);
 	}
 
 	public virtual void FixedUpdate()
