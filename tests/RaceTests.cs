@@ -133,7 +133,9 @@ public class RaceTests : EngineTest
 		var car = Make("car", null, typeof(Rigidbody), typeof(BoxCollider));
 		car.tag = "Player";
 		car.rigidbody.velocity = new Vector3(0, 0, 30);
+		Engine.Message(finish.gameObject, "OnTriggerEnter", Make("rock", null, typeof(BoxCollider)).GetComponent<Collider>());
 		Engine.Run(2.1f);
+		Assert.True(pause.enable);
 		keeper.keepCount = true;
 		Engine.Run(65);
 		Engine.Message(check.gameObject, "OnTriggerEnter", car.GetComponent<Collider>());
@@ -153,18 +155,23 @@ public class RaceTests : EngineTest
 	}
 
 	[Fact]
-	public void G9_HoldingPPausesAndThePauseButtonsRestartOrRetire()
+	public void G9_PressingPTogglesThePauseAndThePauseButtonsRestartOrRetire()
 	{
 		var pause = Add<pauser>(Make("pauser"), p => { p.restart = Text("restart"); p.retire = Text("retire"); });
 		Engine.Step();
 		Input.SetKey(KeyCode.P, true);
 		Engine.Step();
-		Assert.Equal(0, Time.timeScale);
-		Assert.True(pause.restart.enabled && AudioListener.pause);
 		Input.SetKey(KeyCode.P, false);
 		Engine.Step();
+		Assert.Equal(0, Time.timeScale);
+		Assert.True(pause.restart.enabled && AudioListener.pause);
+		Input.SetKey(KeyCode.P, true);
+		Engine.Step();
 		Assert.Equal(1, Time.timeScale);
-		Assert.False(pause.retire.enabled);
+		Assert.False(pause.retire.enabled || AudioListener.pause);
+		Time.timeScale = 0.3f;
+		Engine.Step();
+		Assert.Equal(0.3f, Time.timeScale);
 
 		Application.LoadLevel("Norway");
 		Engine.Step();

@@ -9,9 +9,10 @@ public GameObject timeKeeper;
 public GameObject pauseAgent;
 
 public virtual void  OnTriggerEnter ( Collider other   ){
-StartCoroutine(Summarise());
-if ( other.transform.root.gameObject.tag == "Player" ) 
+if ( other.transform.root.gameObject.tag == "Player" ) {
+	StartCoroutine(Summarise());
 	timeKeeper.GetComponent<timeKeeperScript>().Finish ();
+}
 }
 
 public virtual IEnumerator Summarise (){

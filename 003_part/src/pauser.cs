@@ -11,11 +11,13 @@ public bool enable ;
 public virtual void  Start (){
 paused = false;
 enable = true;
+AudioListener.pause = false;
 }
 
 public virtual void  Update (){
-if ( enable ) {
-if (Input.GetKey("p"))
+if ( enable && Input.GetKeyDown("p") ) {
+paused = !paused;
+if (paused)
 	{
 		Time.timeScale = 0;
 		AudioListener.pause = true;

@@ -66,6 +66,7 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode key) => held.Contains(key);
 		public static bool GetKey(string name) => GetKey((KeyCode)Enum.Parse(typeof(KeyCode), name, true));
 		public static bool GetKeyDown(KeyCode key) => down.Contains(key);
+		public static bool GetKeyDown(string name) => GetKeyDown((KeyCode)Enum.Parse(typeof(KeyCode), name, true));
 		public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out float v) ? v : 0;
 		public static int touchCount => touches.Length;
 		public static Touch GetTouch(int index) => touches[index];
