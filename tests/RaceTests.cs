@@ -219,8 +219,11 @@ public class RaceTests : EngineTest
 		Assert.Equal("dayNorway", RenderSettings.skybox.name);
 		Assert.True(GameObject.Find("00Sun").GetComponent<Light>().enabled);
 		Engine.Message(GameObject.Find("finishLine"), "OnTriggerEnter", organiser.playerCar.GetComponent<Collider>());
+		organiser.playerCar.GetComponent<PlayerCar_Script1>().driftScore = 500;
+		Engine.Message(GameObject.Find("finishLine"), "OnTriggerEnter", organiser.playerCar.GetComponent<Collider>());
 		Engine.Run(1.1f);
 		Assert.Equal("Time Bonus - 1000", GameObject.Find("timeBonus").guiText.text);
+		Assert.Equal("Drift Score - 0", GameObject.Find("driftScoreText").guiText.text);
 		Assert.Equal("You didn't finish on time...", GameObject.Find("challenge").guiText.text);
 		Click(Add<PostScoreButton>(Make("postScore")));
 		Assert.Empty(Debug.errors);

@@ -43,7 +43,7 @@ public class FinishLineScriptNew : MonoBehaviour {
 		((carCustomise)other.transform.root.gameObject.GetComponent(typeof(carCustomise))).HoldForever();
 		if(!used && (other.transform.root.tag=="Player" || other.transform.root.name=="XUV(Clone)" || other.transform.root.name=="Subaru 1(Clone)" || other.transform.root.name=="Ferrari_599XX_Evo_2012(Clone)"))
 		{
-		
+		used=true;
 		for(int i=0; i<everyText.Length;i++)
 			everyText[i].enabled=false;
 		
