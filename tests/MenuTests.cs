@@ -206,7 +206,6 @@ public class MenuTests : EngineTest
 		var race = Element("race", top.transform, sub.gameObject, ini);
 		var options = Element("options", top.transform, sub.gameObject, ini);
 		var quick = Element("quick", sub.transform, Add<onMouseDownParent>(Make("quickMenu"), p => p.children = new GameObject[0]).gameObject, away);
-		quick.shrinkPartners = false;
 		quick.finRect = new Rect(-100, 0, 100, 30);
 		var back = Add<backButton>(Make("back", sub.transform, typeof(GUITexture)), b => { b.ancester = top.gameObject; b.father = top.gameObject; b.iniRect = away; b.finRect = new Rect(300, -200, 40, 40); b.moveRate = 6; b.approx = 1; });
 		top.children = new[] { race.gameObject, options.gameObject };

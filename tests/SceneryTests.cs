@@ -353,7 +353,7 @@ public class SceneryTests : EngineTest
 		Assert.Equal("Hello !", field.pName);
 		Assert.Equal(-1, Application.targetFrameRate);
 		Engine.Run(3.1f);
-		Assert.EndsWith("machineGunGui.gif", GameObject.Find("GUItex").guiTexture.texture.name);
+		Assert.Equal("machineGunGui", GameObject.Find("GUItex").guiTexture.texture.name);
 		Engine.levels.Add("splash");
 		Click(Add<nameEnterer>(Make("enter"), e => e.nameTXT = field.transform));
 		Engine.Run(2.1f);

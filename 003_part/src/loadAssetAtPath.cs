@@ -9,7 +9,7 @@ public virtual IEnumerator Start()
 {
 yield return new WaitForSeconds ( 3 );
 var gui = GameObject.Find ( "GUItex" );
-gui.guiTexture.texture = Resources.LoadAssetAtPath ( "Assets/Scripts/machineGunGui.gif", typeof  ( Texture2D )) as Texture2D;
+gui.guiTexture.texture = Resources.Load ( "machineGunGui", typeof  ( Texture2D )) as Texture2D;
 }
 public virtual void  Main (){
 }

@@ -41,7 +41,7 @@ public class onMouseDownElement : UnityEngine.MonoBehaviour
             {
                 for (int num = 0; num < gameObject.transform.parent.childCount; num++)
                 {
-                    if (gameObject.transform.parent.GetChild(num).gameObject.name != gameObject.name)
+                    if (gameObject.transform.parent.GetChild(num).gameObject.name != gameObject.name && gameObject.transform.parent.GetChild(num).gameObject.GetComponent(typeof(onMouseDownElement)))
                     {
                         ((onMouseDownElement)(gameObject.transform.parent.GetChild(num).gameObject.GetComponent(typeof(onMouseDownElement))))
                             .putAway();

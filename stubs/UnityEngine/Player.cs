@@ -149,8 +149,8 @@ namespace UnityEngine
 	public static class Resources
 	{
 		// No assets ship: a texture comes back as a blank placeholder named after its path.
-		public static Object LoadAssetAtPath(string assetPath, Type type) =>
-			type == typeof(Texture2D) ? new Texture2D { name = assetPath } : null;
+		public static Object Load(string path, Type type) =>
+			type == typeof(Texture2D) ? new Texture2D { name = path } : null;
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]
