@@ -19,7 +19,7 @@ public class screenCaptureForUser : UnityEngine.MonoBehaviour
     {
         if (this.fading)
         {
-            float alpha = UnityEngine.Mathf.MoveTowards(0, this.guiText.material.color.a, 0.25f * UnityEngine.Time.deltaTime);
+            float alpha = UnityEngine.Mathf.MoveTowards(this.guiText.material.color.a, 0, 0.25f * UnityEngine.Time.deltaTime);
             UnityEngine.Color color = this.guiText.material.color;
             color.a = alpha;
             this.guiText.material.color = color;
@@ -42,17 +42,24 @@ public class screenCaptureForUser : UnityEngine.MonoBehaviour
                             var rName = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("XProWallpaper", UnityEngine.Mathf.Round((float) UnityEngine.Random.Range(3, 10000)).ToString()), ".png");
                             UnityEngine.Application.CaptureScreenshot(rName, 1);
                             ((screenCaptureForUser) this.notification.gameObject.GetComponent(typeof(screenCaptureForUser))).StopNotification();
-                            index = 0;
-                            while (index < UnityScript.Lang.Extensions.get_length(this.others))
-                            {
-                                if ((bool) this.others[index].guiText) ((UnityEngine.Behaviour) this.others[index].guiText).enabled = true;
-                                else ((UnityEngine.Behaviour) this.others[index].guiTexture).enabled = true;
-                                 ++index;
-                            }
-                            ((screenCaptureForUser) this.notification.gameObject.GetComponent(typeof(screenCaptureForUser))).ShowNotification(rName);
+                            this.StartCoroutine(this.ShowOthers(rName));
                         }
                         else ((screenCaptureForUser) this.display.GetComponent(typeof(screenCaptureForUser))).ChangeWallpaper(this.dir);
         }
+    }
+
+    // The screenshot is taken at the end of the frame: the hidden interface comes back after it.
+    public virtual System.Collections.IEnumerator ShowOthers(object rName)
+    {
+        yield return new UnityEngine.WaitForEndOfFrame();
+        int index = 0;
+        while (index < UnityScript.Lang.Extensions.get_length(this.others))
+        {
+            if ((bool) this.others[index].guiText) ((UnityEngine.Behaviour) this.others[index].guiText).enabled = true;
+            else ((UnityEngine.Behaviour) this.others[index].guiTexture).enabled = true;
+            ++index;
+        }
+        ((screenCaptureForUser) this.notification.gameObject.GetComponent(typeof(screenCaptureForUser))).ShowNotification(rName);
     }
 
     public virtual void ChangeWallpaper(string recDir)

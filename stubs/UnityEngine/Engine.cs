@@ -140,6 +140,7 @@ namespace UnityEngine
 				WaitForSeconds w => Time.time >= w.until,
 				WWW w => w.isDone,
 				Coroutine other => other.done,
+				WaitForEndOfFrame => false,
 				_ => true
 			};
 			if (ready && !Advance(c)) coroutines.Remove(c);
@@ -156,6 +157,8 @@ namespace UnityEngine
 
 		static void EndOfFrame()
 		{
+			foreach (var c in coroutines.Where(c => c.routine.Current is WaitForEndOfFrame).ToList())
+				if (!c.owner || !Advance(c)) coroutines.Remove(c);
 			foreach (var o in doomed.ToList()) Remove(o);
 			doomed.Clear();
 			if (pendingLevel == null) return;
@@ -221,6 +224,8 @@ namespace UnityEngine
 		internal int frame;
 		internal bool done;
 	}
+
+	public sealed class WaitForEndOfFrame : YieldInstruction { }
 
 	public sealed class WaitForSeconds : YieldInstruction
 	{
