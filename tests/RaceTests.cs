@@ -365,6 +365,10 @@ public class RaceTests : EngineTest
 		Assert.Equal(10000, custom.tyreColliders[3].mass);
 		Engine.Run(3.1f);
 		Assert.Equal(1, custom.tyreColliders[3].mass);
+		Object.Destroy(GameObject.Find("00Sun"));
+		Engine.Step();
+		var sunless = Add<carCustomise>(Make("sunless"), c => { c.dust = new[] { Add<ParticleRenderer>(Make("dust2")) }; c.whiteDust = custom.whiteDust; });
+		Assert.Equal("white", sunless.dust[0].material.name);
 	}
 
 	[Fact]

@@ -28,7 +28,7 @@ public class carCustomise : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		sun=(Light)(GameObject.Find("00Sun").GetComponent(typeof(Light)));
+		sun=(Light)(GameObject.Find("00Sun")?.GetComponent(typeof(Light)));
 		if(sun==null)
 			Debug.Log("NOSUN");
 		dirtEffect=GameObject.FindWithTag("optDirt");
