@@ -302,7 +302,7 @@ public class SceneryTests : EngineTest
 		var fly = Add<FlyCameraScript>(Make("fly"), f => f.speed = 0.5f);
 		var quad = Add<uvEdit>(Make("quad", null, typeof(MeshFilter)), u => { u.ulX = 0.25f; u.ulY = 0.75f; u.lrX = 0.5f; u.lrY = 0.5f; });
 		quad.GetComponent<MeshFilter>().mesh.vertices = new Vector3[4];
-		var spinner = Add<UVrotate>(Make("spinner", null, typeof(MeshFilter)), u => u.theeta = 0);
+		var spinner = Add<UVrotate>(Make("spinner", null, typeof(MeshFilter)), u => u.theeta = 90);
 		spinner.GetComponent<MeshFilter>().mesh.vertices = new[] { new Vector3(0, 0), new Vector3(2, 0), new Vector3(2, 2), new Vector3(0, 2) };
 		var gizmo = Add<drawTrainGizmo>(Make("trainIcon"));
 		var track = Add<TrackRotator>(Make("track", null, typeof(Animation)), t => { t.intro = new AnimationClip { name = "intro" }; t.newParent = Make("pivot").transform; });
@@ -321,6 +321,8 @@ public class SceneryTests : EngineTest
 		Engine.Run(2.1f);
 		Assert.Equal(new Vector2(0.25f, 0.5f), quad.GetComponent<MeshFilter>().mesh.uv[0]);
 		Assert.Equal(new Vector2(1, 1), spinner.CM);
+		Near(0, spinner.dvertices[1].x, 0.001f);
+		Near(0, spinner.dvertices[1].y, 0.001f);
 		Assert.Equal("intro", track.animation.clip.name);
 		track.isRotating = true;
 		Engine.Run(1);

@@ -53,8 +53,8 @@ public class UVrotate : MonoBehaviour
 			dist=Vector2.Distance(CM,dvertices[i]);
 			currAngle=Vector2.Angle(CM,dvertices[i]);
 			futAngle=currAngle+theeta;
-			dvertices[i].x-=dist*Mathf.Cos(currAngle)-(dist*Mathf.Cos(futAngle));
-			dvertices[i].y-=dist*Mathf.Sin(currAngle)-(dist*Mathf.Sin(futAngle));
+			dvertices[i].x-=dist*Mathf.Cos(currAngle*Mathf.Deg2Rad)-(dist*Mathf.Cos(futAngle*Mathf.Deg2Rad));
+			dvertices[i].y-=dist*Mathf.Sin(currAngle*Mathf.Deg2Rad)-(dist*Mathf.Sin(futAngle*Mathf.Deg2Rad));
 		}
 	}
 }
