@@ -32,21 +32,24 @@ public class SceneryTests : EngineTest
 		Assert.Equal(55.6f - 2.78f, search.distleft, 2);
 		Assert.Equal("1 % ", GameObject.Find("TrainVal").guiText.text);
 		Assert.Equal(500 * (4384 - search.distleft) / 4384, bar.guiTexture.pixelInset.width, 2);
+		Assert.Empty(Debug.errors);
 	}
 
 	[Fact]
 	public void G15_RankersOrderCandidatesByDistanceLeft()
 	{
-		var ranks = Add<ranker2>(Make("ranks"), r => { r.candidateNames = new string[4]; r.candidateDist = new float[4]; });
+		var ranks = Add<ranker2>(Make("ranks"), r => { r.candidateNames = new string[3]; r.candidateDist = new float[3]; });
 		Engine.Step();
 		foreach (var name in new[] { "a", "b", "c" }) ranks.RegisterCandidates(name);
 		ranks.UpdateCandidates("b", 50);
 		ranks.UpdateCandidates("c", 20);
-		Assert.Equal(new[] { "c", "b", "a" }, ranks.candidateNames.Take(3));
-		Assert.Equal(new[] { 20f, 50f, 100000f }, ranks.candidateDist.Take(3));
+		Assert.Equal(new[] { "c", "b", "a" }, ranks.candidateNames);
+		ranks.UpdateCandidates("b", 10);
+		Assert.Equal(new[] { "b", "c", "a" }, ranks.candidateNames);
+		Assert.Equal(new[] { 10f, 20f, 100000f }, ranks.candidateDist);
 
-		var ranking = Add<ranker>(Make("ranking"), r => { r.sortedCandDist = new float[2]; });
-		foreach (var d in new[] { 40f, 10f })
+		var ranking = Add<ranker>(Make("ranking"), r => { r.sortedCandDist = new float[3]; });
+		foreach (var d in new[] { 30f, 20f, 10f })
 		{
 			var c = Make("cand" + d, null, typeof(nodeSearch));
 			c.tag = "candidate";
@@ -54,7 +57,7 @@ public class SceneryTests : EngineTest
 			c.GetComponent<nodeSearch>().distleft = d;
 		}
 		Engine.Run(1.1f);
-		Assert.Equal(new[] { 10f, 40f }, ranking.sortedCandDist);
+		Assert.Equal(new[] { 10f, 20f, 30f }, ranking.sortedCandDist);
 	}
 
 	[Fact]

@@ -10,7 +10,7 @@ public float resp ;
 
 public virtual void  CalculateDistance ( object distRec  ){
 dist = System.Convert.ToSingle(distRec);
-next.GetComponent<coach>().CalculateDistance ( dist + (Vector3.Distance ( transform.position,next.position ) * .278f) );
+if (next) next.GetComponent<coach>().CalculateDistance ( dist + (Vector3.Distance ( transform.position,next.position ) * .278f) );
 }
 
 public virtual float  dotProduct ( Transform player  ){

@@ -19,14 +19,17 @@ public virtual void  UpdateCandidates (){
 for(var i = 0; i < candidates.Length;i ++)
 	sortedCandDist[i] = candidates[i].transform.GetComponent<nodeSearch>().distleft;
 
-float max = sortedCandDist[0];
-int maxin =0;
-for (var i = 1; i < candidates.Length ; i ++)
+for (var n = 0; n < candidates.Length ; n ++) {
+float max = sortedCandDist[n];
+int maxin =n;
+for (var i = n + 1; i < candidates.Length ; i ++)
 if ( sortedCandDist [i] < max ) {
-	float temp = sortedCandDist[i];
-	sortedCandDist[i] = sortedCandDist[maxin];
-	sortedCandDist[maxin] = temp;
+	max = sortedCandDist[i];
 	maxin = i;
+}
+float temp = sortedCandDist[n];
+sortedCandDist[n] = sortedCandDist[maxin];
+sortedCandDist[maxin] = temp;
 }
 }
 
