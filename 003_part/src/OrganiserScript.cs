@@ -95,9 +95,9 @@ using System.Collections;
 		seconds=Mathf.FloorToInt((float)seconds);
 		
 		double milliseconds = timePassed - minutes*60 - seconds;
-		milliseconds = Mathf.Round((float)(milliseconds*10));
+		milliseconds = Mathf.FloorToInt((float)(milliseconds*10));
 		
-		timePassedUI.text =  minutes.ToString() + " : " + seconds.ToString() + " : " + milliseconds.ToString("#");
+		timePassedUI.text =  minutes.ToString() + " : " + seconds.ToString() + " : " + milliseconds.ToString();
 		}
 	}
 
@@ -112,9 +112,9 @@ using System.Collections;
 		seconds=Mathf.FloorToInt((float)seconds);
 		
 		double milliseconds = cp1time - minutes*60 - seconds;
-		milliseconds = Mathf.Round((float)(milliseconds*10));
+		milliseconds = Mathf.FloorToInt((float)(milliseconds*10));
 		
-		cp1ui.text =  minutes.ToString() + " : " + seconds.ToString() + " : " + milliseconds.ToString("#");
+		cp1ui.text =  minutes.ToString() + " : " + seconds.ToString() + " : " + milliseconds.ToString();
 	}
 	
 	public void SetCheckPoint2()
@@ -128,9 +128,9 @@ using System.Collections;
 		seconds=Mathf.FloorToInt((float)seconds);
 		
 		double milliseconds = cp2time - minutes*60 - seconds;
-		milliseconds = Mathf.Round((float)(milliseconds*10));
+		milliseconds = Mathf.FloorToInt((float)(milliseconds*10));
 		
-		cp2ui.text =  minutes.ToString() + " : " + seconds.ToString() + " : " + milliseconds.ToString("#");
+		cp2ui.text =  minutes.ToString() + " : " + seconds.ToString() + " : " + milliseconds.ToString();
 	}
 	
 	public string StopRace()
@@ -142,11 +142,11 @@ using System.Collections;
 		seconds=Mathf.FloorToInt((float)seconds);
 		
 		double milliseconds = timePassed - minutes*60 - seconds;
-		milliseconds = Mathf.Round((float)(milliseconds*10));
+		milliseconds = Mathf.FloorToInt((float)(milliseconds*10));
 		
 		raceStarted = false;
 	
-		return ( minutes.ToString() + " : " + seconds.ToString() + " : " + milliseconds.ToString("#") );
+		return ( minutes.ToString() + " : " + seconds.ToString() + " : " + milliseconds.ToString() );
 	}
 	
 	public string GiveCP1()
@@ -158,14 +158,14 @@ using System.Collections;
 		seconds=Mathf.FloorToInt((float)seconds);
 		
 		double milliseconds = cp1time - minutes*60 - seconds;
-		milliseconds = Mathf.Round((float)(milliseconds*10));
+		milliseconds = Mathf.FloorToInt((float)(milliseconds*10));
 		
 		if(timePassed <= ttb*0.4f)
 		cp1Score = (ttb*0.33f - (timePassed))*timeScoreMultiplier;
 		else
 		cp1Score = 0;
 	
-		return ( minutes.ToString() + " : " + seconds.ToString() + " : " + milliseconds.ToString("#") );
+		return ( minutes.ToString() + " : " + seconds.ToString() + " : " + milliseconds.ToString() );
 	}
 	
 	public string GiveCP2()
@@ -177,12 +177,12 @@ using System.Collections;
 		seconds=Mathf.FloorToInt((float)seconds);
 		
 		double milliseconds = cp2time - minutes*60 - seconds;
-		milliseconds = Mathf.Round((float)(milliseconds*10));
+		milliseconds = Mathf.FloorToInt((float)(milliseconds*10));
 		if(timePassed <= ttb*0.75f)
 		cp2Score = ((2*ttb/3) - (timePassed))*timeScoreMultiplier;
 		else
 		cp2Score = 0;
-		return ( minutes.ToString() + " : " + seconds.ToString() + " : " + milliseconds.ToString("#") );
+		return ( minutes.ToString() + " : " + seconds.ToString() + " : " + milliseconds.ToString() );
 	}
 	
 	public bool GiveVictory()
