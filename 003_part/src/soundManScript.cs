@@ -4,12 +4,16 @@ public class soundManScript : MonoBehaviour {
 
 	public float sfxVol;
 	public float musicVol;
+	// the manager kept across levels: the first one started
+	static GameObject kept;
 	
 	// Use this for initialization
 	void Start () {
 		DontDestroyOnLoad(transform.gameObject);
 		
-		if(GameObject.Find(gameObject.name) == gameObject)
+		if(!kept)
+			kept = gameObject;
+		if(kept == gameObject)
 	    return;
  
   		Destroy(transform.gameObject);

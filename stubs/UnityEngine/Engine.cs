@@ -26,7 +26,7 @@ namespace UnityEngine
 		/// <summary>Empties the scene and sets the player back as it starts.</summary>
 		public static void Reset()
 		{
-			objects.Clear(); doomed.Clear(); coroutines.Clear(); pendingLevel = null;
+			objects.ToList().ForEach(Remove); doomed.Clear(); coroutines.Clear(); pendingLevel = null;
 			levels = new List<string>(); levelBuilder = null;
 			Time.time = Time.deltaTime = 0; Time.timeScale = 1; Time.frameCount = 0;
 			Application.Reset(); Input.Reset(); AndroidDevice.Reset(); PlayerPrefs.DeleteAll(); Debug.errors.Clear();
