@@ -19,6 +19,7 @@ public class FOVController : MonoBehaviour
 	
 	// Update is called once per frame
 	void Update () {
+		if(!car) return;
 		camera.fieldOfView = leastFOV + (maxFOV - leastFOV)*car.velocity.magnitude/180;
 		sun.intensity = 0.6f + car.velocity.magnitude*0.16f/180;
 	}

@@ -11,9 +11,9 @@ public class FullVersionColor : MonoBehaviour
 	private float dG;
 	private float dB;
 	void Start ()
-	{dR = Mathf.Abs(c1.r - c2.r);
-	dG = Mathf.Abs(c1.g - c2.g);
-	dB = Mathf.Abs(c1.b - c2.b);Debug.Log(dG+"");  }
+	{dR = c2.r - c1.r;
+	dG = c2.g - c1.g;
+	dB = c2.b - c1.b;Debug.Log(dG+"");  }
 	
 	// Update is called once per frame
 	void Update () 

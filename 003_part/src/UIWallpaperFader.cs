@@ -19,12 +19,12 @@ public class UIWallpaperFader : UnityEngine.MonoBehaviour
     {
         if (this.fading)
         {
-            float alpha = UnityEngine.Mathf.MoveTowards(this.guiTexture.color.a, 128, 0.5f * UnityEngine.Time.deltaTime);
+            float alpha = UnityEngine.Mathf.MoveTowards(this.guiTexture.color.a, 0.5f, 0.5f * UnityEngine.Time.deltaTime);
             UnityEngine.Color color = this.guiTexture.color;
             color.a = alpha;
             this.guiTexture.color = color;
         }
-        if (this.guiTexture.color.a > 126) this.fading = false;
+        if (this.guiTexture.color.a >= 0.5f) this.fading = false;
     }
 
     public virtual void StartFade()

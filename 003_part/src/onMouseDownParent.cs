@@ -6,7 +6,7 @@ public class onMouseDownParent : UnityEngine.MonoBehaviour
 
     public virtual void initialiseChildren()
     {
-        for (int num = 0; num < transform.childCount; num++)
+        for (int num = 0; num < children.Length; num++)
         {
             if (children[num].name != "back")
             {

@@ -16,7 +16,7 @@ topAngle = 0;
 }
 public virtual void  Update (){
 transform.LookAt (target);
-topAngle += rate * Time.deltaTime * Time.timeScale;
+topAngle += rate * Time.deltaTime;
 float tempX = Mathf.Lerp(transform.localPosition.x,distance * Mathf.Cos (topAngle),.2f);
 Vector3 posX = transform.localPosition;
 posX.x = tempX;

@@ -24,7 +24,7 @@ public class windowGUI : MonoBehaviour {
 	
 	public void NextImage()
 	{
-		if(imageIndex<1){
+		if(imageIndex<display.Length-1){
 		CallInfoHide();
 			
 			imageIndex+=1;
