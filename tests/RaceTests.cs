@@ -172,6 +172,7 @@ public class RaceTests : EngineTest
 		Time.timeScale = 0.3f;
 		Engine.Step();
 		Assert.Equal(0.3f, Time.timeScale);
+		Input.SetKey(KeyCode.P, false); Engine.Step(); Input.SetKey(KeyCode.P, true); Engine.Step();
 
 		Application.LoadLevel("Norway");
 		Engine.Step();
@@ -180,6 +181,7 @@ public class RaceTests : EngineTest
 		Engine.Step();
 		Assert.Equal("Norway", Application.loadedLevelName);
 		Assert.NotNull(GameObject.Find("carMan"));
+		Assert.False(AudioListener.pause);
 		Click(Add<pauseElement>(Make("retire"), p => p.key = "retire"));
 		Engine.Step();
 		Assert.Equal("menuMain", Application.loadedLevelName);

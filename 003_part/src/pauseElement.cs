@@ -10,11 +10,13 @@ public virtual void  OnMouseDown (){
 if (key =="restart")
 	{
 		Time.timeScale = 1;
+		AudioListener.pause = false;
 		Application.LoadLevel(Application.loadedLevelName.ToString());
 	}
 	else if (key == "retire")
 	{
 		Time.timeScale = 1;
+		AudioListener.pause = false;
 		if(GameObject.Find("carMan")) Destroy(GameObject.Find("carMan"));		
 		if(GameObject.Find("soundMan")) Destroy(GameObject.Find("soundMan"));		
 		if(GameObject.Find("raceMan")) Destroy(GameObject.Find("raceMan"));		

@@ -11,7 +11,6 @@ public bool enable ;
 public virtual void  Start (){
 paused = false;
 enable = true;
-AudioListener.pause = false;
 }
 
 public virtual void  Update (){
