@@ -58,7 +58,7 @@ namespace UnityEngine
 						Call(b, i.method);
 					}
 			foreach (var c in coroutines.ToList())
-				if (c.frame < Time.frameCount) Resume(c);
+				if (c.frame < Time.frameCount) Resume(c, false);
 			Each(live, "LateUpdate");
 			GUI.drawn.Clear();
 			Event.current = new Event { mousePosition = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y) };
@@ -132,7 +132,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		static void Resume(Coroutine c)
+		static void Resume(Coroutine c, bool endOfFrame)
 		{
 			if (!c.owner) { coroutines.Remove(c); c.done = true; return; }
 			bool ready = c.routine.Current switch
@@ -140,7 +140,7 @@ namespace UnityEngine
 				WaitForSeconds w => Time.time >= w.until,
 				WWW w => w.isDone,
 				Coroutine other => other.done,
-				WaitForEndOfFrame => false,
+				WaitForEndOfFrame => endOfFrame,
 				_ => true
 			};
 			if (ready && !Advance(c)) coroutines.Remove(c);
@@ -157,8 +157,7 @@ namespace UnityEngine
 
 		static void EndOfFrame()
 		{
-			foreach (var c in coroutines.Where(c => c.routine.Current is WaitForEndOfFrame).ToList())
-				if (!c.owner || !Advance(c)) coroutines.Remove(c);
+			foreach (var c in coroutines.Where(c => c.routine.Current is WaitForEndOfFrame).ToList()) Resume(c, true);
 			foreach (var o in doomed.ToList()) Remove(o);
 			doomed.Clear();
 			if (pendingLevel == null) return;

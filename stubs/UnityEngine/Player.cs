@@ -64,9 +64,10 @@ namespace UnityEngine
 		public static void SetAxis(string axisName, float value) => axes[axisName] = value;
 
 		public static bool GetKey(KeyCode key) => held.Contains(key);
-		public static bool GetKey(string name) => GetKey((KeyCode)Enum.Parse(typeof(KeyCode), name, true));
+		public static bool GetKey(string name) => GetKey(Key(name));
 		public static bool GetKeyDown(KeyCode key) => down.Contains(key);
-		public static bool GetKeyDown(string name) => GetKeyDown((KeyCode)Enum.Parse(typeof(KeyCode), name, true));
+		public static bool GetKeyDown(string name) => GetKeyDown(Key(name));
+		static KeyCode Key(string name) => (KeyCode)Enum.Parse(typeof(KeyCode), name, true);
 		public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out float v) ? v : 0;
 		public static int touchCount => touches.Length;
 		public static Touch GetTouch(int index) => touches[index];
