@@ -30,7 +30,7 @@ public class UIWallpaperFader : UnityEngine.MonoBehaviour
     public virtual void StartFade()
     {
         this.constBoard.texture = (UnityEngine.Texture) this.currentTexture;
-        if (this.currentIndex == UnityScript.Lang.Extensions.get_length(this.textureSet) - 1) this.currentIndex = 0;
+        if (this.currentIndex == this.textureSet.Length - 1) this.currentIndex = 0;
         else this.currentIndex++;
         this.currentTexture = this.textureSet[this.currentIndex];
         this.guiTexture.texture = (UnityEngine.Texture) this.currentTexture;

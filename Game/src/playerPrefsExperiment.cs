@@ -12,7 +12,7 @@ public class playerPrefsExperiment : UnityEngine.MonoBehaviour
         else
         {
             UnityEngine.PlayerPrefs.SetInt("OnCount", UnityEngine.PlayerPrefs.GetInt("OnCount") + 1);
-            this.debugg.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(UnityEngine.PlayerPrefs.GetInt("OnCount").ToString(), " time");
+            this.debugg.text = UnityEngine.PlayerPrefs.GetInt("OnCount").ToString() + " time";
         }
     }
 

@@ -33,13 +33,13 @@ public class screenCaptureForUser : UnityEngine.MonoBehaviour
             if (UnityEngine.Mathf.Abs(pos.x - (2 * this.guiTexture.pixelInset.x + this.guiTexture.pixelInset.width) / 2) <= this.guiTexture.pixelInset.width / 2) if (UnityEngine.Mathf.Abs(pos.y - (2 * this.guiTexture.pixelInset.y + this.guiTexture.pixelInset.height) / 2) <= this.guiTexture.pixelInset.height / 2) if (this.isCaptureButton)
                         {
                             int index = 0;
-                            while (index < UnityScript.Lang.Extensions.get_length(this.others))
+                            while (index < this.others.Length)
                             {
                                 if ((bool) this.others[index].guiText) ((UnityEngine.Behaviour) this.others[index].guiText).enabled = false;
                                 else ((UnityEngine.Behaviour) this.others[index].guiTexture).enabled = false;
                                  ++index;
                             }
-                            var rName = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("XProWallpaper", UnityEngine.Mathf.Round((float) UnityEngine.Random.Range(3, 10000)).ToString()), ".png");
+                            var rName = "XProWallpaper" + UnityEngine.Mathf.Round((float) UnityEngine.Random.Range(3, 10000)).ToString() + ".png";
                             UnityEngine.Application.CaptureScreenshot(rName, 1);
                             ((screenCaptureForUser) this.notification.gameObject.GetComponent(typeof(screenCaptureForUser))).StopNotification();
                             this.StartCoroutine(this.ShowOthers(rName));
@@ -53,7 +53,7 @@ public class screenCaptureForUser : UnityEngine.MonoBehaviour
     {
         yield return new UnityEngine.WaitForEndOfFrame();
         int index = 0;
-        while (index < UnityScript.Lang.Extensions.get_length(this.others))
+        while (index < this.others.Length)
         {
             if ((bool) this.others[index].guiText) ((UnityEngine.Behaviour) this.others[index].guiText).enabled = true;
             else ((UnityEngine.Behaviour) this.others[index].guiTexture).enabled = true;
@@ -64,9 +64,9 @@ public class screenCaptureForUser : UnityEngine.MonoBehaviour
 
     public virtual void ChangeWallpaper(string recDir)
     {
-        if (recDir == "r") if (this.wallpaperID == UnityScript.Lang.Extensions.get_length(this.wallpapers) - 1) this.wallpaperID = 0;
+        if (recDir == "r") if (this.wallpaperID == this.wallpapers.Length - 1) this.wallpaperID = 0;
             else ++this.wallpaperID;
-        else if (this.wallpaperID == 0) this.wallpaperID = UnityScript.Lang.Extensions.get_length(this.wallpapers) - 1;
+        else if (this.wallpaperID == 0) this.wallpaperID = this.wallpapers.Length - 1;
         else --this.wallpaperID;
         this.guiTexture.texture = (UnityEngine.Texture) this.wallpapers[this.wallpaperID];
     }
@@ -74,7 +74,7 @@ public class screenCaptureForUser : UnityEngine.MonoBehaviour
     public virtual void ShowNotification(object recName)
     {
         ((UnityEngine.Behaviour) this.guiText).enabled = true;
-        this.guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(recName, " SAVED TO PHONE");
+        this.guiText.text = recName + " SAVED TO PHONE";
     }
 
     public virtual void StopNotification()

@@ -160,12 +160,3 @@ namespace UnityEngine
 		public AddComponentMenu(string menuName) { }
 	}
 }
-
-namespace UnityScript.Lang
-{
-	// Unity's UnityScript runtime, as the converted scripts call it.
-	public static class Extensions
-	{
-		public static int get_length(System.Array a) => a.Length;
-	}
-}
