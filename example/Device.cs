@@ -7,7 +7,7 @@ public static class Device
 	public static int Run(Action<string> print)
 	{
 		var info = Sdk.Start();
-		print("installed apps: " + string.Join(", ", info.flake));
+		print("installed apps: " + string.Join(", ", info.installedApps));
 		print("platform version: " + info.platformVersion);
 		print("hardware: " + string.Join(" / ", info.hardwareInfo));
 		print("language: " + info.language);

@@ -13,7 +13,7 @@ public class DeviceTests : EngineTest
 		AndroidDevice.sdkInt = 23; AndroidDevice.language = "fi"; AndroidDevice.networkType = "MOBILE";
 		AndroidDevice.latitude = 60.17; AndroidDevice.longitude = 24.94; AndroidDevice.advertisingId = "ad-42";
 		var info = Sdk.Start();
-		Assert.Equal(new[] { "com.rally.game", "com.maps.app" }, info.flake);
+		Assert.Equal(new[] { "com.rally.game", "com.maps.app" }, info.installedApps);
 		Assert.Equal("23", info.platformVersion);
 		Assert.Equal(new[] { "Acme", "acme", "R1" }, info.hardwareInfo);
 		Assert.Equal(("fi", "MOBILE", "ad-42"), (info.language, info.networkType, info.uniqueId));
@@ -46,7 +46,7 @@ public class DeviceTests : EngineTest
 		var info = Sdk.Start();
 		Assert.Equal("", info.networkType);
 		Assert.Equal(new Vector2(-1, -1), info.location);
-		Assert.Empty(info.flake);
+		Assert.Empty(info.installedApps);
 		Assert.Equal(new[] { "" }, info.hardwareInfo);
 		Assert.Equal("", info.platformVersion);
 		Assert.Equal("sv", info.language);

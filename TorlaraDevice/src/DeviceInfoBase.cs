@@ -6,7 +6,7 @@ namespace Torlara.Device
 	public abstract class DeviceInfoBase
 	{
 		//Package names of the installed applications
-		public string[] flake { get; protected set; }
+		public string[] installedApps { get; protected set; }
 		public string platformVersion { get; protected set; }
 		//Manufacturer, brand and model
 		public string[] hardwareInfo { get; protected set; }
@@ -18,7 +18,7 @@ namespace Torlara.Device
 		public string uniqueId { get; protected set; }
 
 		internal abstract void Init();
-		internal abstract void LoadFlake();
+		internal abstract void LoadInstalledApps();
 		internal abstract void LoadPlatformVersion();
 		internal abstract void LoadHardwareInfo();
 		internal abstract void LoadLanguage();

@@ -14,7 +14,7 @@ namespace Torlara.Device
 		{
 			device = new AndroidDeviceInfo();
 			device.Init();
-			device.LoadFlake();
+			device.LoadInstalledApps();
 			device.LoadPlatformVersion();
 			device.LoadHardwareInfo();
 			device.LoadLanguage();
