@@ -50,8 +50,7 @@ namespace BelleTor
 					return 0;
 				} else {
 					
-					float score = System.Single.Parse(Decrypt (playerScore));
-					return score;
+					return System.Single.Parse(Decrypt (playerScore));
 				}
 			}
 			set {
@@ -225,10 +224,8 @@ namespace BelleTor
 		
 		IEnumerator FetchRewards ( bool countOnly, bool serendipity, Dictionary<string,string> overrideParameters, Action rewardsLoadedCallback ) {
 			
-			Action onSuccessCallback = null, onExpiredCallback = null;
-			
 			if (AccessToken() == "") {
-				StartCoroutine( RequestAccessToken( onSuccessCallback =	() => StartCoroutine (FetchRewards (countOnly, serendipity, overrideParameters, rewardsLoadedCallback)) ) );
+				StartCoroutine( RequestAccessToken( () => StartCoroutine (FetchRewards (countOnly, serendipity, overrideParameters, rewardsLoadedCallback)) ) );
 			} else {
 				string processedResponse = PlayerPrefs.GetString( playerPrefsPrefix + "rewards_response", "NONE");
 				string processedResponseExpiry = PlayerPrefs.GetString( playerPrefsPrefix + "rewards_response_expiry", "NONE");
@@ -256,8 +253,8 @@ namespace BelleTor
 						Int32.TryParse( overrideParameters["limit"], out limit );
 						if (limit < 1) {
 							limit = 1;
-						} else if (limit > 5) {
-							limit = 5;
+						} else if (limit > rewardsLimit) {
+							limit = rewardsLimit;
 						}
 					}
 			
@@ -281,7 +278,7 @@ namespace BelleTor
 						Debug.LogError ("Error while attempting to fetch rewards:\n" + www.error );
 						Dictionary<String,String> headers = www.responseHeaders;
 						if (headers.ContainsKey("STATUS") && headers["STATUS"] == "HTTP/1.1 401 Unauthorized") {
-							StartCoroutine( RequestAccessToken( onExpiredCallback = () => StartCoroutine (FetchRewards (countOnly, serendipity, overrideParameters, rewardsLoadedCallback)) ) );
+							StartCoroutine( RequestAccessToken( () => StartCoroutine (FetchRewards (countOnly, serendipity, overrideParameters, rewardsLoadedCallback)) ) );
 						}
 						yield break;
 					} else {
@@ -429,10 +426,8 @@ namespace BelleTor
 			
 		private IEnumerator DoRedeem (RewardInformation rewardInformation)
 		{
-			Action onSuccessCallback = null;
-			
 			if (AccessToken() == "") {
-				StartCoroutine( RequestAccessToken( onSuccessCallback =	() => StartCoroutine (DoRedeem (rewardInformation)) ) );
+				StartCoroutine( RequestAccessToken( () => StartCoroutine (DoRedeem (rewardInformation)) ) );
 			} else {
 				Log("Redeeming reward: " + rewardInformation.key);
 				
