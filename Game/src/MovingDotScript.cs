@@ -32,7 +32,6 @@ public class MovingDotScript : MonoBehaviour
 	{
 		// I want to set it up so that there's kind of a rule you can't invert the last two back to their priors
 		// this should generally prevent the triangles that might otherwise rigidly emerge . . . 
-		var checker = true;
 		//  set some values using the inbuilt moveTowards function
 		var val = Mathf.MoveTowards(dot.pixelInset.x, movingTo.location.x, speed);
 		var thisPix = dot.pixelInset;
@@ -45,7 +44,7 @@ public class MovingDotScript : MonoBehaviour
 		//  that all gets done regardless.
 		//  then we perform a distance check using this neato trigonometry stuff
 		// if it is within X screen units (not meters because we're using presuposed 'pixelInsets')
-		if (DistanceCheck(dot, movingTo) == checker)
+		if (DistanceCheck(dot, movingTo))
 		{
 			// if it is within the desgnated digital screen pixel constraint . , . 
 			movingTo = worldDots[GetNewDestination(movingTo)];
@@ -53,7 +52,7 @@ public class MovingDotScript : MonoBehaviour
 	}
 	
 	public virtual bool DistanceCheck (GUITexture recDot, DotCell destination) {
-		return (Mathf.Sqrt(Mathf.Pow(recDot.pixelInset.x - destination.location.x, 2) + Mathf.Pow(recDot.pixelInset.y - destination.location.y, 2)) >= 1 ? 0 : 1) != 0;
+		return !(Mathf.Sqrt(Mathf.Pow(recDot.pixelInset.x - destination.location.x, 2) + Mathf.Pow(recDot.pixelInset.y - destination.location.y, 2)) >= 1);
 		//  if it is, it shifts our destination
 		// at the moment, it's just random
 		//  this is what gets called when it's close enough to move on . . . 

@@ -87,45 +87,37 @@ public class PlayerCar_Script : MonoBehaviour
 		if (Input.GetKey(KeyCode.Space))
 		{
 			// we set our stiffness to a low value, which gives us some drifting value
-			var fwdVal = 0.03f;
-			var fwdNum = FrontRightWheel.forwardFriction;
-			fwdNum.stiffness = fwdVal;
-			FrontRightWheel.forwardFriction = fwdNum;
+			var fwdFriction = FrontRightWheel.forwardFriction;
+			fwdFriction.stiffness = 0.03f;
+			FrontRightWheel.forwardFriction = fwdFriction;
 			// condition right-forward wheel
-			fwdVal = 0.03f;
-			fwdNum = FrontLeftWheel.forwardFriction;
-			fwdNum.stiffness = fwdVal;
-			FrontLeftWheel.forwardFriction = fwdNum;
-			var sideVal = 0.03f;
-			var sideNum = BackRightWheel.sidewaysFriction;
-			sideNum.stiffness = sideVal;
-			BackRightWheel.sidewaysFriction = sideNum;
-			sideVal = 0.03f;
-			sideNum = BackLeftWheel.sidewaysFriction;
-			sideNum.stiffness = sideVal;
-			BackLeftWheel.sidewaysFriction = sideNum;
+			fwdFriction = FrontLeftWheel.forwardFriction;
+			fwdFriction.stiffness = 0.03f;
+			FrontLeftWheel.forwardFriction = fwdFriction;
+			var sideFriction = BackRightWheel.sidewaysFriction;
+			sideFriction.stiffness = 0.03f;
+			BackRightWheel.sidewaysFriction = sideFriction;
+			sideFriction = BackLeftWheel.sidewaysFriction;
+			sideFriction.stiffness = 0.03f;
+			BackLeftWheel.sidewaysFriction = sideFriction;
 			FrontLeftWheel.brakeTorque = FrontRightWheel.brakeTorque = 200;
 		}
 		// when there is some tractive effort
 		else if (vert != 0)
 		{
 			// else if vertical axis isn't 0:
-			var fwdVal = 1;
-			var fwdNum = FrontRightWheel.forwardFriction;
-			fwdNum.stiffness = fwdVal;
-			FrontRightWheel.forwardFriction = fwdNum;
-			fwdVal = 1;
-			fwdNum = FrontLeftWheel.forwardFriction;
-			fwdNum.stiffness = fwdVal;
-			FrontLeftWheel.forwardFriction = fwdNum;
-			var sideVal = 0.135f;
-			var sideNum = BackRightWheel.sidewaysFriction;
-			sideNum.stiffness = sideVal;
-			BackRightWheel.sidewaysFriction = sideNum;
-			sideVal = 0.135f;
-			sideNum = BackLeftWheel.sidewaysFriction;
-			sideNum.stiffness = sideVal;
-			BackLeftWheel.sidewaysFriction = sideNum;
+			var fwdFriction = FrontRightWheel.forwardFriction;
+			fwdFriction.stiffness = 1;
+			FrontRightWheel.forwardFriction = fwdFriction;
+			fwdFriction = FrontLeftWheel.forwardFriction;
+			fwdFriction.stiffness = 1;
+			FrontLeftWheel.forwardFriction = fwdFriction;
+			var sideFriction = BackRightWheel.sidewaysFriction;
+			sideFriction.stiffness = 0.135f;
+			BackRightWheel.sidewaysFriction = sideFriction;
+			sideFriction = BackLeftWheel.sidewaysFriction;
+			sideFriction.stiffness = 0.135f;
+			BackLeftWheel.sidewaysFriction = sideFriction;
 			FrontLeftWheel.brakeTorque = FrontRightWheel.brakeTorque = 0;
 		}
 		if (!(FrontLeftWheel.rpm * Input.GetAxis("Vertical") >= 0))

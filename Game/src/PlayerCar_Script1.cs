@@ -246,17 +246,17 @@ public class PlayerCar_Script1 : MonoBehaviour
 	{
 		if((driftRod>0.6f || driftRod<-0.6f) && gameObject.rigidbody.velocity.magnitude>60)
 		{
-		float a = Mathf.MoveTowards(driftTag.renderer.material.color.a,1,Time.deltaTime * Time.timeScale * 200);
+		float alpha = Mathf.MoveTowards(driftTag.renderer.material.color.a,1,Time.deltaTime * Time.timeScale * 200);
 		Color newColor = driftTag.renderer.material.color;
-		newColor.a = a;
+		newColor.a = alpha;
 		driftTag.renderer.material.color = newColor;
 		driftTag.text = "Drift XP : " + Mathf.RoundToInt(driftScore).ToString(); 
 		}
 		else
 		{
-		float a = Mathf.MoveTowards(driftTag.renderer.material.color.a,0,Time.deltaTime * Time.timeScale * 1);
+		float alpha = Mathf.MoveTowards(driftTag.renderer.material.color.a,0,Time.deltaTime * Time.timeScale * 1);
 		Color newColor = driftTag.renderer.material.color;
-		newColor.a = a;
+		newColor.a = alpha;
 		driftTag.renderer.material.color = newColor;
 		}
 	}

@@ -41,15 +41,15 @@ using UnityEngine;
 		{
 			for (int i=0 ; i < menuParent.childCount ; i++)
 			{
-				float tempVar = Mathf.Lerp(parentIni,parentFin,timeIndex*3);
-				Rect rect = menuParent.GetChild(i).guiTexture.pixelInset;
-				rect.width = tempVar;
-				menuParent.GetChild(i).guiTexture.pixelInset = rect;
+				float parentWidth = Mathf.Lerp(parentIni,parentFin,timeIndex*3);
+				Rect parentRect = menuParent.GetChild(i).guiTexture.pixelInset;
+				parentRect.width = parentWidth;
+				menuParent.GetChild(i).guiTexture.pixelInset = parentRect;
 				
-				float tempVar2 = Mathf.Lerp(childIni,childFin,timeIndex*3);
-				Rect rect2 = menuChildren.GetChild(i).guiTexture.pixelInset;
-				rect2.width = tempVar2;
-				menuChildren.GetChild(i).guiTexture.pixelInset = rect2;
+				float childWidth = Mathf.Lerp(childIni,childFin,timeIndex*3);
+				Rect childRect = menuChildren.GetChild(i).guiTexture.pixelInset;
+				childRect.width = childWidth;
+				menuChildren.GetChild(i).guiTexture.pixelInset = childRect;
 			}
 
 		if(Mathf.Abs(menuParent.GetChild(0).guiTexture.pixelInset.x - parentFin) < 5)

@@ -30,18 +30,18 @@ public class SplashLogo : MonoBehaviour {
 	void Update () {
 		if(fadeOut)
 		{
-		float float1 = Mathf.MoveTowards(fader.color.a,0,Time.deltaTime*2);
-		Color temp1 = fader.color;
-		temp1.a = float1;
-		 Color temp2 = fader.color = temp1;
+		float alpha = Mathf.MoveTowards(fader.color.a,0,Time.deltaTime*2);
+		Color color = fader.color;
+		color.a = alpha;
+		fader.color = color;
 		}
 		
 		if(fadeIn)
 		{
-		float float1 = Mathf.MoveTowards(fader.color.a,1,Time.deltaTime*2);
-		Color temp1 = fader.color;
-		temp1.a = float1;
-		 Color temp2 = fader.color = temp1;
+		float alpha = Mathf.MoveTowards(fader.color.a,1,Time.deltaTime*2);
+		Color color = fader.color;
+		color.a = alpha;
+		fader.color = color;
 		}
 	}
 }

@@ -50,37 +50,33 @@ public class barGUI : UnityEngine.MonoBehaviour
     public virtual void SetLength()
     {
     	audio.PlayOneShot(changeSound);
-        string str;
-        float single = barLength / 10 * step;
-        UnityEngine.Rect rect = guiTexture.pixelInset;
-        float single1 = single;
-        rect.width = single1;
-        UnityEngine.Rect rect1 = rect;
-        guiTexture.pixelInset = rect1;
-        str = controlName;
-        if (str == "sfx")
+        float newWidth = barLength / 10 * step;
+        UnityEngine.Rect inset = guiTexture.pixelInset;
+        inset.width = newWidth;
+        guiTexture.pixelInset = inset;
+        if (controlName == "sfx")
         {
             ((soundManScript)(controlAgent.GetComponent(typeof(soundManScript)))).sfxVol = step;
         }
-        else if (str == "music")
+        else if (controlName == "music")
         {
             ((soundManScript)(controlAgent.GetComponent(typeof(soundManScript)))).musicVol = step;
         }
-        else if (str == "detail")
+        else if (controlName == "detail")
         {
             ((videoManScript)(controlAgent.GetComponent(typeof(videoManScript)))).detailDistance = step;
         }
-        else if (str == "draw")
+        else if (controlName == "draw")
         {
             ((videoManScript)(controlAgent.GetComponent(typeof(videoManScript)))).drawDistance = step;
         }
-        else if (str == "celicaSusp")
+        else if (controlName == "celicaSusp")
         {
             ((carManScript)(controlAgent.GetComponent(typeof(carManScript)))).celicaSuspension = step;
             ((carManScript)(controlAgent.GetComponent(typeof(carManScript))))
                 .ChangeCelicaSuspension();
         }
-        else if (str == "focusSusp")
+        else if (controlName == "focusSusp")
         {
             ((carManScript)(controlAgent.GetComponent(typeof(carManScript)))).focusSuspension = step;
             ((carManScript)(controlAgent.GetComponent(typeof(carManScript))))

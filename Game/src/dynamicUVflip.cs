@@ -20,11 +20,9 @@ public Camera childCam;
 
 public virtual IEnumerator Start()
 {
-Mesh  dmesh;
-var dvertices = new Vector3[0];
-var uvs = new Vector2[0];
-dmesh =       GetComponent<MeshFilter>().mesh;
-dvertices  =  dmesh.vertices;uvs = new Vector2[dvertices.Length];
+Mesh dmesh = GetComponent<MeshFilter>().mesh;
+Vector3[] dvertices = dmesh.vertices;
+Vector2[] uvs = new Vector2[dvertices.Length];
 currRect = rects[currIndex];
 	uvs[0] = new Vector2(0,0.5f);
 	uvs[2] = new Vector2(0.5f,0.5f);

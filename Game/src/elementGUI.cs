@@ -58,25 +58,25 @@ public class elementGUI : MonoBehaviour {
 				}
 			else
 			{
-			float float1 = Mathf.Lerp(guiTexture.pixelInset.x , busyRect.x, Time.deltaTime*moveRate);
-			Rect temp1 = guiTexture.pixelInset;
-			temp1.x = float1;
-			Rect temp2 = guiTexture.pixelInset = temp1;
+			float newX = Mathf.Lerp(guiTexture.pixelInset.x , busyRect.x, Time.deltaTime*moveRate);
+			Rect inset = guiTexture.pixelInset;
+			inset.x = newX;
+			guiTexture.pixelInset = inset;
 			
-			float float2 = Mathf.Lerp(guiTexture.pixelInset.y , busyRect.y, Time.deltaTime*moveRate);
-			Rect temp3 = guiTexture.pixelInset;
-			temp3.y = float2;
-			Rect temp4 = guiTexture.pixelInset = temp3;
+			float newY = Mathf.Lerp(guiTexture.pixelInset.y , busyRect.y, Time.deltaTime*moveRate);
+			inset = guiTexture.pixelInset;
+			inset.y = newY;
+			guiTexture.pixelInset = inset;
 				
-			float float3 = Mathf.Lerp(guiTexture.pixelInset.width, busyRect.width, Time.deltaTime*moveRate);
-			Rect temp5 = guiTexture.pixelInset;
-			temp5.width = float3;
-			Rect temp6 = guiTexture.pixelInset = temp5;
+			float newWidth = Mathf.Lerp(guiTexture.pixelInset.width, busyRect.width, Time.deltaTime*moveRate);
+			inset = guiTexture.pixelInset;
+			inset.width = newWidth;
+			guiTexture.pixelInset = inset;
 			
-			float float4 = Mathf.Lerp(guiTexture.pixelInset.height, busyRect.height, Time.deltaTime*moveRate);
-			Rect temp7 = guiTexture.pixelInset;
-			temp7.height = float4;
-			Rect temp8 = guiTexture.pixelInset = temp7;
+			float newHeight = Mathf.Lerp(guiTexture.pixelInset.height, busyRect.height, Time.deltaTime*moveRate);
+			inset = guiTexture.pixelInset;
+			inset.height = newHeight;
+			guiTexture.pixelInset = inset;
 			
 			if( Mathf.Abs(Mathf.Sqrt( (guiTexture.pixelInset.x - busyRect.x)*(guiTexture.pixelInset.x - busyRect.x) +(guiTexture.pixelInset.y - busyRect.y)*(guiTexture.pixelInset.y - busyRect.y)   )) <3)
 			{
@@ -96,25 +96,25 @@ public class elementGUI : MonoBehaviour {
 			}
 			else
 			{
-			float float1 = Mathf.Lerp(guiTexture.pixelInset.x , standbyRect.x, Time.deltaTime*moveRate);
-			Rect temp1 = guiTexture.pixelInset;
-			temp1.x = float1;
-			Rect temp2 = guiTexture.pixelInset = temp1;
+			float newX = Mathf.Lerp(guiTexture.pixelInset.x , standbyRect.x, Time.deltaTime*moveRate);
+			Rect inset = guiTexture.pixelInset;
+			inset.x = newX;
+			guiTexture.pixelInset = inset;
 			
-			float float2 = Mathf.Lerp(guiTexture.pixelInset.y , standbyRect.y, Time.deltaTime*moveRate);
-			Rect temp3 = guiTexture.pixelInset;
-			temp3.y = float2;
-			Rect temp4 = guiTexture.pixelInset = temp3;
+			float newY = Mathf.Lerp(guiTexture.pixelInset.y , standbyRect.y, Time.deltaTime*moveRate);
+			inset = guiTexture.pixelInset;
+			inset.y = newY;
+			guiTexture.pixelInset = inset;
 				
-			float float3 = Mathf.Lerp(guiTexture.pixelInset.width, standbyRect.width, Time.deltaTime*moveRate);
-			Rect temp5 = guiTexture.pixelInset;
-			temp5.width = float3;
-			Rect temp6 = guiTexture.pixelInset = temp5;
+			float newWidth = Mathf.Lerp(guiTexture.pixelInset.width, standbyRect.width, Time.deltaTime*moveRate);
+			inset = guiTexture.pixelInset;
+			inset.width = newWidth;
+			guiTexture.pixelInset = inset;
 			
-			float float4 = Mathf.Lerp(guiTexture.pixelInset.height, standbyRect.height, Time.deltaTime*moveRate);
-			Rect temp7 = guiTexture.pixelInset;
-			temp7.height = float4;
-			Rect temp8 = guiTexture.pixelInset = temp7;
+			float newHeight = Mathf.Lerp(guiTexture.pixelInset.height, standbyRect.height, Time.deltaTime*moveRate);
+			inset = guiTexture.pixelInset;
+			inset.height = newHeight;
+			guiTexture.pixelInset = inset;
 			
 			((parentGUI)transform.parent.gameObject.GetComponent(typeof(parentGUI))).HideAllButOne(childIndex);
 			
@@ -135,21 +135,21 @@ public class elementGUI : MonoBehaviour {
 	
 	public void Equate(Rect rec)
 	{
-			Rect temp1 = guiTexture.pixelInset;
-			float float1 = temp1.x = 	rec.x;
-			Rect temp2 = guiTexture.pixelInset = temp1;
+			Rect inset = guiTexture.pixelInset;
+			inset.x = rec.x;
+			guiTexture.pixelInset = inset;
 			
-			Rect temp3 = guiTexture.pixelInset;
-			float float2 = temp3.y =rec.y;
-			Rect temp4 = guiTexture.pixelInset = temp3;
+			inset = guiTexture.pixelInset;
+			inset.y = rec.y;
+			guiTexture.pixelInset = inset;
 				
-			Rect temp5 = guiTexture.pixelInset;
-			float float3 = temp5.width = rec.width;
-			Rect temp6 = guiTexture.pixelInset = temp5;
+			inset = guiTexture.pixelInset;
+			inset.width = rec.width;
+			guiTexture.pixelInset = inset;
 			
-			Rect temp7 = guiTexture.pixelInset;
-			float float4 = temp7.height = rec.height;
-			Rect temp8 = guiTexture.pixelInset = temp7;
+			inset = guiTexture.pixelInset;
+			inset.height = rec.height;
+			guiTexture.pixelInset = inset;
 	}
 	public void Vanish()
 	{

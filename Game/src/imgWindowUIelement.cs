@@ -19,9 +19,8 @@ public class imgWindowUIelement : MonoBehaviour
 	public virtual void  Start()
 	{
 		trackIndex = 0;
-		var alpha = 0;
 		var color = renderer.material.color;
-		color.a = alpha;
+		color.a = 0;
 		renderer.material.color = color;
 		currentImageIndex = 0;
 		// need to make a note of which set of 3 is currently displayed

@@ -17,17 +17,16 @@ topAngle = 0;
 public virtual void  Update (){
 transform.LookAt (target);
 topAngle += rate * Time.deltaTime;
-float tempX = Mathf.Lerp(transform.localPosition.x,distance * Mathf.Cos (topAngle),.2f);
+float newX = Mathf.Lerp(transform.localPosition.x,distance * Mathf.Cos (topAngle),.2f);
 Vector3 posX = transform.localPosition;
-posX.x = tempX;
+posX.x = newX;
 transform.localPosition = posX;
-float tempZ = Mathf.Lerp(transform.localPosition.z,distance * Mathf.Sin (topAngle),.2f);
+float newZ = Mathf.Lerp(transform.localPosition.z,distance * Mathf.Sin (topAngle),.2f);
 Vector3 posZ = transform.localPosition;
-posZ.z = tempZ;
+posZ.z = newZ;
 transform.localPosition = posZ;
-var tempHeight = height;
 Vector3 posY = transform.localPosition;
-posY.y = tempHeight;
+posY.y = height;
 transform.localPosition = posY;
 }
 public virtual void  Main (){

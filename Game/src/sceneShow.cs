@@ -17,9 +17,8 @@ public float guiStep ;
 public virtual void  Start (){
 done = 0;
 percent = 0;
-var scale = 0;
 Rect tempLoadRectX = loadBar.pixelInset;
-tempLoadRectX.width = scale;
+tempLoadRectX.width = 0;
 loadBar.pixelInset = tempLoadRectX;
 }
 

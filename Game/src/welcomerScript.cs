@@ -7,8 +7,7 @@ public class welcomerScript : MonoBehaviour
 	
 	public virtual void Start()
 	{				
-		bool haskey = true;
-		if ( PlayerPrefs.HasKey("PlayerName") == haskey)
+		if ( PlayerPrefs.HasKey("PlayerName"))
 		{
 			Debug.Log( ("welcome"+ PlayerPrefs.GetString("PlayerName")) );
 		}
