@@ -123,14 +123,14 @@ public class PlayerCar_Script : MonoBehaviour
 		if (!(FrontLeftWheel.rpm * Input.GetAxis("Vertical") >= 0))
 		{
 			rpm8times = true;
-			FrontLeftWheel.brakeTorque = Input.GetKey(KeyCode.Space) ? 200 : (float)100;
-			FrontRightWheel.brakeTorque = Input.GetKey(KeyCode.Space) ? 200 : (float)100;
+			FrontLeftWheel.brakeTorque = Input.GetKey(KeyCode.Space) ? 200 : 100;
+			FrontRightWheel.brakeTorque = Input.GetKey(KeyCode.Space) ? 200 : 100;
 		}
 		else
 		{
 			rpm8times = false;
-			FrontLeftWheel.brakeTorque = Input.GetKey(KeyCode.Space) ? 200 : (float)0;
-			FrontRightWheel.brakeTorque = Input.GetKey(KeyCode.Space) ? 200 : (float)0;
+			FrontLeftWheel.brakeTorque = Input.GetKey(KeyCode.Space) ? 200 : 0;
+			FrontRightWheel.brakeTorque = Input.GetKey(KeyCode.Space) ? 200 : 0;
 			if (!(currentRPM >= 2060))
 			{
 				FrontLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * Input.GetAxis("Vertical");

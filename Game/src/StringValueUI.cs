@@ -86,7 +86,7 @@ public class StringValueUI : MonoBehaviour
 		}
 		((TextMesh)gameObject.GetComponent(typeof(TextMesh))).text = str[index];
 		// we created a text mesh frame at the outset of this article.  we're just popping a value into it now. 
-		Debug.Log(str[index].ToString());
+		Debug.Log(str[index]);
 		// this is for bug fixing
 		if (str[index] == "med")
 		{

@@ -8,11 +8,11 @@ public class UIWallpaperFader : UnityEngine.MonoBehaviour
     public bool fading = false;
     public virtual void Start()
     {
-        float roll = UnityEngine.Mathf.Round((float) UnityEngine.Random.Range(0, 100));
+        float roll = UnityEngine.Mathf.Round(UnityEngine.Random.Range(0, 100));
         this.currentIndex = (int) (roll % 8);
         this.currentTexture = this.textureSet[this.currentIndex];
-        this.constBoard.texture = (UnityEngine.Texture) this.currentTexture;
-        this.guiTexture.texture = (UnityEngine.Texture) this.textureSet[this.currentIndex];
+        this.constBoard.texture = this.currentTexture;
+        this.guiTexture.texture = this.textureSet[this.currentIndex];
     }
 
     public virtual void Update()
@@ -29,11 +29,11 @@ public class UIWallpaperFader : UnityEngine.MonoBehaviour
 
     public virtual void StartFade()
     {
-        this.constBoard.texture = (UnityEngine.Texture) this.currentTexture;
+        this.constBoard.texture = this.currentTexture;
         if (this.currentIndex == this.textureSet.Length - 1) this.currentIndex = 0;
         else this.currentIndex++;
         this.currentTexture = this.textureSet[this.currentIndex];
-        this.guiTexture.texture = (UnityEngine.Texture) this.currentTexture;
+        this.guiTexture.texture = this.currentTexture;
         UnityEngine.Color color = this.guiTexture.color;
         color.a = 0;
         this.guiTexture.color = color;

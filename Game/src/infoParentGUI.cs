@@ -3,23 +3,23 @@ public class infoParentGUI : UnityEngine.MonoBehaviour
 {
     public virtual void ShowInfo()
     {
-        int q = 0;
-        while (q < this.transform.childCount)
+        int index = 0;
+        while (index < this.transform.childCount)
         {
-            if ((bool) this.transform.GetChild(q).gameObject.guiText) ((UnityEngine.Behaviour) this.transform.GetChild(q).gameObject.guiText).enabled = true;
-            else ((UnityEngine.Behaviour) this.transform.GetChild(q).gameObject.guiTexture).enabled = true;
-             ++q;
+            if (this.transform.GetChild(index).gameObject.guiText) this.transform.GetChild(index).gameObject.guiText.enabled = true;
+            else this.transform.GetChild(index).gameObject.guiTexture.enabled = true;
+             ++index;
         }
     }
 
     public virtual void HideInfo()
     {
-        int q = 0;
-        while (q < this.transform.childCount)
+        int index = 0;
+        while (index < this.transform.childCount)
         {
-            if ((bool) this.transform.GetChild(q).gameObject.guiText) ((UnityEngine.Behaviour) this.transform.GetChild(q).gameObject.guiText).enabled = false;
-            else ((UnityEngine.Behaviour) this.transform.GetChild(q).gameObject.guiTexture).enabled = false;
-             ++q;
+            if (this.transform.GetChild(index).gameObject.guiText) this.transform.GetChild(index).gameObject.guiText.enabled = false;
+            else this.transform.GetChild(index).gameObject.guiTexture.enabled = false;
+             ++index;
         }
     }
 

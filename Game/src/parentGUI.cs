@@ -7,7 +7,7 @@ public class parentGUI : MonoBehaviour {
 	
 	for(int i=0;i<this.transform.childCount;i++)
 	{
-		if((elementGUI)this.transform.GetChild(i).GetComponent(typeof(elementGUI)))
+		if(this.transform.GetChild(i).GetComponent(typeof(elementGUI)))
 		{
 		((elementGUI)this.transform.GetChild(i).GetComponent(typeof(elementGUI))).Stand();
 		}
@@ -25,7 +25,7 @@ public class parentGUI : MonoBehaviour {
 		for(int i=0;i<this.transform.childCount;i++)
 	{
 
-		if((elementGUI)this.transform.GetChild(i).GetComponent(typeof(elementGUI)))
+		if(this.transform.GetChild(i).GetComponent(typeof(elementGUI)))
 		{
 			((elementGUI)this.transform.GetChild(i).GetComponent(typeof(elementGUI))).Appear();
 			((elementGUI)this.transform.GetChild(i).GetComponent(typeof(elementGUI))).Busy();
@@ -44,7 +44,7 @@ public class parentGUI : MonoBehaviour {
 		{
 			if(!object.Equals(i, rec))
 			{
-				if((elementGUI)this.transform.GetChild(i).GetComponent(typeof(elementGUI)))
+				if(this.transform.GetChild(i).GetComponent(typeof(elementGUI)))
 				((elementGUI)this.transform.GetChild(i).GetComponent(typeof(elementGUI))).Vanish();
 			}
 		}

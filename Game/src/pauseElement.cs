@@ -11,7 +11,7 @@ if (key =="restart")
 	{
 		Time.timeScale = 1;
 		AudioListener.pause = false;
-		Application.LoadLevel(Application.loadedLevelName.ToString());
+		Application.LoadLevel(Application.loadedLevelName);
 	}
 	else if (key == "retire")
 	{

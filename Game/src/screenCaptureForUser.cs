@@ -35,11 +35,11 @@ public class screenCaptureForUser : UnityEngine.MonoBehaviour
                             int index = 0;
                             while (index < this.others.Length)
                             {
-                                if ((bool) this.others[index].guiText) ((UnityEngine.Behaviour) this.others[index].guiText).enabled = false;
-                                else ((UnityEngine.Behaviour) this.others[index].guiTexture).enabled = false;
+                                if (this.others[index].guiText) this.others[index].guiText.enabled = false;
+                                else this.others[index].guiTexture.enabled = false;
                                  ++index;
                             }
-                            var rName = "XProWallpaper" + UnityEngine.Mathf.Round((float) UnityEngine.Random.Range(3, 10000)).ToString() + ".png";
+                            var rName = "XProWallpaper" + UnityEngine.Mathf.Round(UnityEngine.Random.Range(3, 10000)).ToString() + ".png";
                             UnityEngine.Application.CaptureScreenshot(rName, 1);
                             ((screenCaptureForUser) this.notification.gameObject.GetComponent(typeof(screenCaptureForUser))).StopNotification();
                             this.StartCoroutine(this.ShowOthers(rName));
@@ -55,8 +55,8 @@ public class screenCaptureForUser : UnityEngine.MonoBehaviour
         int index = 0;
         while (index < this.others.Length)
         {
-            if ((bool) this.others[index].guiText) ((UnityEngine.Behaviour) this.others[index].guiText).enabled = true;
-            else ((UnityEngine.Behaviour) this.others[index].guiTexture).enabled = true;
+            if (this.others[index].guiText) this.others[index].guiText.enabled = true;
+            else this.others[index].guiTexture.enabled = true;
             ++index;
         }
         ((screenCaptureForUser) this.notification.gameObject.GetComponent(typeof(screenCaptureForUser))).ShowNotification(rName);
@@ -68,18 +68,18 @@ public class screenCaptureForUser : UnityEngine.MonoBehaviour
             else ++this.wallpaperID;
         else if (this.wallpaperID == 0) this.wallpaperID = this.wallpapers.Length - 1;
         else --this.wallpaperID;
-        this.guiTexture.texture = (UnityEngine.Texture) this.wallpapers[this.wallpaperID];
+        this.guiTexture.texture = this.wallpapers[this.wallpaperID];
     }
 
     public virtual void ShowNotification(object recName)
     {
-        ((UnityEngine.Behaviour) this.guiText).enabled = true;
+        this.guiText.enabled = true;
         this.guiText.text = recName + " SAVED TO PHONE";
     }
 
     public virtual void StopNotification()
     {
-        ((UnityEngine.Behaviour) this.guiText).enabled = false;
+        this.guiText.enabled = false;
     }
 
     public virtual void Main()

@@ -11,7 +11,7 @@ public class timeToggler : UnityEngine.MonoBehaviour
     {
         this.gameObject.tag = "playerTime";
         this.enemy.gameObject.tag = "Untagged";
-        this.textureFade.texture = (UnityEngine.Texture) this.myTex;
+        this.textureFade.texture = this.myTex;
         UnityEngine.Color ownColor = this.guiTexture.color;
         ownColor.a = 80;
         this.guiTexture.color = ownColor;

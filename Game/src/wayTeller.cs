@@ -9,7 +9,7 @@ public class wayTeller : MonoBehaviour
 	public bool used;
 	public virtual void OnTriggerEnter( Collider other  )
 	{
-		if ( ((( other.transform.root  as Transform)).gameObject.tag == "Player") || (((( other.transform.root  as Transform)).gameObject.name == "XUV(Clone)")))
+		if ( other.transform.root.gameObject.tag == "Player" || other.transform.root.gameObject.name == "XUV(Clone)")
 		{
 			if ( !used)
 			{
