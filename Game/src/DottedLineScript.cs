@@ -23,9 +23,8 @@ public class DottedLineScript : MonoBehaviour
 	
 	void GetRandomPosition()
 	{
-	float a;
-	a=Random.Range(-30,30);
-	if(!(guiTexture.pixelInset.x+a <= -400 || guiTexture.pixelInset.x+a >= -200)){randomPosition = guiTexture.pixelInset.x+a;return;}
+	float offset=Random.Range(-30,30);
+	if(!(guiTexture.pixelInset.x+offset <= -400 || guiTexture.pixelInset.x+offset >= -200)){randomPosition = guiTexture.pixelInset.x+offset;return;}
 	GetRandomPosition();
 	}
 }

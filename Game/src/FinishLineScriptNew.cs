@@ -55,22 +55,22 @@ public class FinishLineScriptNew : MonoBehaviour {
 		bg.enabled=taken.enabled=c1.enabled=c2.enabled=ttb.enabled=retry.enabled=tryHIgh.enabled=contHigh.enabled=cont.enabled=header.enabled=challenge.enabled=score.enabled=true;
 		
 		org=(OrganiserScript)GameObject.Find("Organiser").GetComponent("OrganiserScript");
-		string s1 = org.StopRace();
-		bool s4= org.GiveVictory();
-		string s2 = org.GiveTimeScore().ToString();
-		string s3 = org.GiveDriftScore().ToString();
+		string timeTaken = org.StopRace();
+		bool onTime= org.GiveVictory();
+		string timeBonus = org.GiveTimeScore().ToString();
+		string driftScore = org.GiveDriftScore().ToString();
 			
 				yield return new WaitForSeconds(1);
 		
 				Time.timeScale = 0.1f;
 			bg.enabled=true;
-			taken.text="TImE taKen - "+s1;
-			c1.text="Time Bonus - "+s2;
-			c2.text="Drift Score - "+s3;
+			taken.text="TImE taKen - "+timeTaken;
+			c1.text="Time Bonus - "+timeBonus;
+			c2.text="Drift Score - "+driftScore;
 			score.text="Grand Score - "+(org.GiveTimeScore() + org.GiveDriftScore()).ToString();
 			recScore = org.GiveTimeScore() + org.GiveDriftScore() ;
 			
-				if(s4)
+				if(onTime)
 				challenge.text="Congrats! You finished on time!";
 				else
 				challenge.text="You didn't finish on time...";

@@ -94,10 +94,10 @@ using System.Collections;
 		double seconds = timePassed%60;
 		seconds=Mathf.FloorToInt((float)seconds);
 		
-		double milliseconds = timePassed - minutes*60 - seconds;
-		milliseconds = Mathf.FloorToInt((float)(milliseconds*10));
+		double tenths = timePassed - minutes*60 - seconds;
+		tenths = Mathf.FloorToInt((float)(tenths*10));
 		
-		timePassedUI.text =  minutes.ToString() + " : " + seconds.ToString() + " : " + milliseconds.ToString();
+		timePassedUI.text =  minutes.ToString() + " : " + seconds.ToString() + " : " + tenths.ToString();
 		}
 	}
 
@@ -111,10 +111,10 @@ using System.Collections;
 		double seconds = cp1time%60;
 		seconds=Mathf.FloorToInt((float)seconds);
 		
-		double milliseconds = cp1time - minutes*60 - seconds;
-		milliseconds = Mathf.FloorToInt((float)(milliseconds*10));
+		double tenths = cp1time - minutes*60 - seconds;
+		tenths = Mathf.FloorToInt((float)(tenths*10));
 		
-		cp1ui.text =  minutes.ToString() + " : " + seconds.ToString() + " : " + milliseconds.ToString();
+		cp1ui.text =  minutes.ToString() + " : " + seconds.ToString() + " : " + tenths.ToString();
 	}
 	
 	public void SetCheckPoint2()
@@ -127,10 +127,10 @@ using System.Collections;
 		double seconds = cp2time%60;
 		seconds=Mathf.FloorToInt((float)seconds);
 		
-		double milliseconds = cp2time - minutes*60 - seconds;
-		milliseconds = Mathf.FloorToInt((float)(milliseconds*10));
+		double tenths = cp2time - minutes*60 - seconds;
+		tenths = Mathf.FloorToInt((float)(tenths*10));
 		
-		cp2ui.text =  minutes.ToString() + " : " + seconds.ToString() + " : " + milliseconds.ToString();
+		cp2ui.text =  minutes.ToString() + " : " + seconds.ToString() + " : " + tenths.ToString();
 	}
 	
 	public string StopRace()
@@ -141,12 +141,12 @@ using System.Collections;
 		double seconds = timePassed%60;
 		seconds=Mathf.FloorToInt((float)seconds);
 		
-		double milliseconds = timePassed - minutes*60 - seconds;
-		milliseconds = Mathf.FloorToInt((float)(milliseconds*10));
+		double tenths = timePassed - minutes*60 - seconds;
+		tenths = Mathf.FloorToInt((float)(tenths*10));
 		
 		raceStarted = false;
 	
-		return ( minutes.ToString() + " : " + seconds.ToString() + " : " + milliseconds.ToString() );
+		return ( minutes.ToString() + " : " + seconds.ToString() + " : " + tenths.ToString() );
 	}
 	
 	public string GiveCP1()
@@ -157,15 +157,15 @@ using System.Collections;
 		double seconds = cp1time%60;
 		seconds=Mathf.FloorToInt((float)seconds);
 		
-		double milliseconds = cp1time - minutes*60 - seconds;
-		milliseconds = Mathf.FloorToInt((float)(milliseconds*10));
+		double tenths = cp1time - minutes*60 - seconds;
+		tenths = Mathf.FloorToInt((float)(tenths*10));
 		
 		if(timePassed <= ttb*0.4f)
 		cp1Score = (ttb*0.33f - (timePassed))*timeScoreMultiplier;
 		else
 		cp1Score = 0;
 	
-		return ( minutes.ToString() + " : " + seconds.ToString() + " : " + milliseconds.ToString() );
+		return ( minutes.ToString() + " : " + seconds.ToString() + " : " + tenths.ToString() );
 	}
 	
 	public string GiveCP2()
@@ -176,13 +176,13 @@ using System.Collections;
 		double seconds = cp2time%60;
 		seconds=Mathf.FloorToInt((float)seconds);
 		
-		double milliseconds = cp2time - minutes*60 - seconds;
-		milliseconds = Mathf.FloorToInt((float)(milliseconds*10));
+		double tenths = cp2time - minutes*60 - seconds;
+		tenths = Mathf.FloorToInt((float)(tenths*10));
 		if(timePassed <= ttb*0.75f)
 		cp2Score = ((2*ttb/3) - (timePassed))*timeScoreMultiplier;
 		else
 		cp2Score = 0;
-		return ( minutes.ToString() + " : " + seconds.ToString() + " : " + milliseconds.ToString() );
+		return ( minutes.ToString() + " : " + seconds.ToString() + " : " + tenths.ToString() );
 	}
 	
 	public bool GiveVictory()

@@ -10,8 +10,8 @@ public class carCurveScript : MonoBehaviour {
 	
 	void Update () {
 		transform.position = Vector3.MoveTowards(transform.position,nextPoint.position,moveSpeed);
-		Quaternion b = Quaternion.LookRotation(nextPoint.position - transform.position,new Vector3(1,0,0));
-		transform.rotation = Quaternion.Slerp(transform.rotation,b,Time.deltaTime*turnSpeed);
+		Quaternion lookRotation = Quaternion.LookRotation(nextPoint.position - transform.position,new Vector3(1,0,0));
+		transform.rotation = Quaternion.Slerp(transform.rotation,lookRotation,Time.deltaTime*turnSpeed);
 		if(Vector3.Distance(transform.position,nextPoint.position)<0.3f)
 			{
 			nextPoint = (nextPoint.GetComponent(typeof(pointScript)) as pointScript).next;

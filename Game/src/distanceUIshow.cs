@@ -26,9 +26,9 @@ public class distanceUIshow : MonoBehaviour
 	public virtual  void SetGUI()
 	{
 		// Example: totalDist 4384 and distleft 1096 give 500 * 3288 / 4384 = 375 pixels.
-		float newSort=500*(totalDist-((nodeSearch)(car.GetComponent(typeof(nodeSearch)))).distleft)/totalDist;
+		float newWidth=500*(totalDist-((nodeSearch)(car.GetComponent(typeof(nodeSearch)))).distleft)/totalDist;
 		Rect inset=this.guiTexture.pixelInset;
-		inset.width=newSort;
+		inset.width=newWidth;
 		guiTexture.pixelInset=inset;
 	}
 

@@ -20,16 +20,16 @@ for(var i = 0; i < candidates.Length;i ++)
 	sortedCandDist[i] = candidates[i].transform.GetComponent<nodeSearch>().distleft;
 
 for (var n = 0; n < candidates.Length ; n ++) {
-float max = sortedCandDist[n];
-int maxin =n;
+float min = sortedCandDist[n];
+int minIndex =n;
 for (var i = n + 1; i < candidates.Length ; i ++)
-if ( sortedCandDist [i] < max ) {
-	max = sortedCandDist[i];
-	maxin = i;
+if ( sortedCandDist [i] < min ) {
+	min = sortedCandDist[i];
+	minIndex = i;
 }
 float temp = sortedCandDist[n];
-sortedCandDist[n] = sortedCandDist[maxin];
-sortedCandDist[maxin] = temp;
+sortedCandDist[n] = sortedCandDist[minIndex];
+sortedCandDist[minIndex] = temp;
 }
 }
 

@@ -11,13 +11,13 @@ public class trunkCollider : MonoBehaviour {
 		{
 		for(int i = 0; i < transform.childCount;i++)
 			{
-			float a = (transform.GetChild(i).GetComponent(typeof(CapsuleCollider)) as CapsuleCollider).height;
-			float b = 2*a/3;
-			(transform.GetChild(i).GetComponent(typeof(CapsuleCollider)) as CapsuleCollider).height = b;
-			float c = (transform.GetChild(i).GetComponent(typeof(CapsuleCollider)) as CapsuleCollider).center.y - (a - b)/2;
-			Vector3 d = (transform.GetChild(i).GetComponent(typeof(CapsuleCollider)) as CapsuleCollider).center;
-			d.y = c;
-			(transform.GetChild(i).GetComponent(typeof(CapsuleCollider)) as CapsuleCollider).center = d;
+			float height = (transform.GetChild(i).GetComponent(typeof(CapsuleCollider)) as CapsuleCollider).height;
+			float newHeight = 2*height/3;
+			(transform.GetChild(i).GetComponent(typeof(CapsuleCollider)) as CapsuleCollider).height = newHeight;
+			float centreY = (transform.GetChild(i).GetComponent(typeof(CapsuleCollider)) as CapsuleCollider).center.y - (height - newHeight)/2;
+			Vector3 centre = (transform.GetChild(i).GetComponent(typeof(CapsuleCollider)) as CapsuleCollider).center;
+			centre.y = centreY;
+			(transform.GetChild(i).GetComponent(typeof(CapsuleCollider)) as CapsuleCollider).center = centre;
 			}
 		}
 		else
