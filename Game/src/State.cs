@@ -1,3 +1,4 @@
+// The states of the menu elements: State for TextUIelement, state for elementGUI.
 using System;
 [Serializable]
 public enum State
